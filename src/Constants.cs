@@ -1,0 +1,82 @@
+using UnityEngine;
+
+public static class Constants
+{
+	/// <summary>
+	/// A stored 0 or a missing key means on, so every setting starts enabled.
+	/// </summary>
+	public static bool isAudioOn ()
+	{
+		if (PlayerPrefs.GetInt ("audio", 0) == 0) {
+			return true;
+		} else {
+			return false;
+		}
+	}
+	
+	/// <summary>
+	/// Each setter flips the setting: on writes 1, off writes 0.
+	/// </summary>
+	public static void setAudio ()
+	{
+		if (isAudioOn ()) {
+			PlayerPrefs.SetInt ("audio", 1);
+		} else {
+			PlayerPrefs.SetInt ("audio", 0);
+		}
+	}
+	
+	public static bool isMusicOn ()
+	{
+		if (PlayerPrefs.GetInt ("music", 0) == 0) {
+			return true;
+		} else {
+			return false;
+		}
+	}
+	
+	public static void setMusic ()
+	{
+		if (isMusicOn ()) {
+			PlayerPrefs.SetInt ("music", 1);
+		} else {
+			PlayerPrefs.SetInt ("music", 0);
+		}
+	}
+	
+	public static bool isBloodOn ()
+	{
+		if (PlayerPrefs.GetInt ("blood", 0) == 0) {
+			return true;
+		} else {
+			return false;
+		}
+	}
+	
+	public static void setBlood ()
+	{
+		if (isBloodOn ()) {
+			PlayerPrefs.SetInt ("blood", 1);
+		} else {
+			PlayerPrefs.SetInt ("blood", 0);
+		}
+	}
+	
+	public static bool isInvertYaxisOn ()
+	{
+		if (PlayerPrefs.GetInt ("invertyaxis", 0) == 0) {
+			return true;
+		} else {
+			return false;
+		}
+	}
+	
+	public static void setInvertYaxis ()
+	{
+		if (isInvertYaxisOn ()) {
+			PlayerPrefs.SetInt ("invertyaxis", 1);
+		} else {
+			PlayerPrefs.SetInt ("invertyaxis", 0);
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public static  class EnergyHandler {
+
+	public static bool isTimerActive = true;
+
+	/// <summary>
+	/// 10 * 60 gives 600 seconds, one refill interval of ten minutes.
+	/// </summary>
+	public static int TotalTimeInSecond = 10 * 60;//600 sec=10m
+	// Each energy time will take time 10 minutes
+	public static int EachEnergyTimeInMints = 10;
+
+	public static string EnergyRefillPanelTimer = string.Empty;
+
+	public static void SetEnergy (int val)
+	{
+	}
+
+	public static int GetEnergy ()
+	{
+		// A player with no saved value starts with 8 energy.
+		int energy = PlayerPrefs.GetInt ("Energy", 8);
+		return energy;
+	}
+
+}
