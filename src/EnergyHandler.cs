@@ -13,8 +13,12 @@ public static  class EnergyHandler {
 
 	public static string EnergyRefillPanelTimer = string.Empty;
 
+	/// <summary>
+	/// Adds val to the stored energy and keeps the result within 0 to 8.
+	/// </summary>
 	public static void SetEnergy (int val)
 	{
+		PlayerPrefs.SetInt ("Energy", Mathf.Clamp (GetEnergy () + val, 0, 8));
 	}
 
 	public static int GetEnergy ()

@@ -59,7 +59,7 @@ public class EnergyUI : MonoBehaviour {
 
 				Debug.Log("TimeInMinutes/TimeOfEachEnergy "+ Min/TimeOfEachEnergy);
 				
-				// Energy is set to the amount earned, not added to. Each grant resets the stored
+				// The amount earned is added to the energy, up to 8. Each grant resets the stored
 				// start, so leftover minutes are dropped. For example, 5 min at 2 each gives 2
 				// points, and 1 min is lost. Under one earned point, nothing changes.
 				if(Min/TimeOfEachEnergy >= 8){
@@ -166,7 +166,12 @@ public class EnergyUI : MonoBehaviour {
 		return totalseconds;
 	}
 	
+	/// <summary>
+	/// Spends the one point a level costs and redraws the slots.
+	/// </summary>
 	public void UpdateEnergyLevel(){
+		EnergyHandler.SetEnergy(-1);
+		PlusOrMinusEnergyLevel();
 	}
 	
 		

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A level script that the other scripts only find, switch off or list.
+/// </summary>
+public class Chat_And_Shoot : MonoBehaviour {
+}

@@ -1,0 +1,66 @@
+// Stand-ins for the phone services the game talks to: billing (OpenIAB), analytics (Google Analytics),
+// the ads-and-achievements manager, the share sheet and sign-in (GooglePlayGames). None reaches a server.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>Billing stand-in: every purchase answers unpaid and credits nothing.</summary>
+public class OpenIABTest : MonoBehaviour
+{
+	void Refuse(string sku) { Console.WriteLine("billing: " + sku + " not paid"); }
+	public void purchaseRemoveAdds() { Refuse("remove_ads"); }
+	public void purchaseCoinsPack1() { Refuse("coins_pack1"); }
+	public void purchaseCoinsPack2() { Refuse("coins_pack2"); }
+	public void purchaseCoinsPack3() { Refuse("coins_pack3"); }
+	public void purchaseJemsPack1() { Refuse("jems_pack1"); }
+	public void purchaseJemsPack2() { Refuse("jems_pack2"); }
+	public void purchaseJemsPack3() { Refuse("jems_pack3"); }
+}
+
+/// <summary>The event a successful purchase would raise (0 remove-ads, 1 coins, 2 gems). Billing never
+/// raises it here; only a test does.</summary>
+public static class OpenIABEventManager
+{
+	public static Action<int> uiCallBack;
+}
+
+/// <summary>Analytics stand-in: sessions and events are recorded, nothing is sent.</summary>
+public class GoogleAnalyticsV3 : MonoBehaviour
+{
+	public int sessions;
+	public List<string> events = new List<string>();
+	public void StartSession() { sessions++; }
+	public void LogEvent(EventHitBuilder hit) { events.Add(hit.category + " " + hit.action + (hit.value.HasValue ? " " + hit.value : "")); }
+}
+
+public class EventHitBuilder
+{
+	internal string category, action;
+	internal long? value;
+	public EventHitBuilder SetEventCategory(string c) { category = c; return this; }
+	public EventHitBuilder SetEventAction(string a) { action = a; return this; }
+	public EventHitBuilder SetEventValue(long v) { value = v; return this; }
+}
+
+/// <summary>Ads and achievements stand-in, on the object tagged ads_manager: the messages it gets are recorded.</summary>
+public class AdsManager : MonoBehaviour
+{
+	public List<string> received = new List<string>();
+	void unlock_ach(int id) { received.Add("unlock_ach " + id); }
+	void show_ach() { received.Add("show_ach"); }
+	void Remove_ads() { received.Add("Remove_ads"); }
+	void show_leadbolt_ads() { received.Add("show_leadbolt_ads"); }
+}
+
+/// <summary>Share-sheet stand-in: records the call and prints it.</summary>
+public class Share : MonoBehaviour
+{
+	public int shared;
+	public void share_calling() { shared++; Console.WriteLine("share sheet opened"); }
+}
+
+namespace GooglePlayGames
+{
+	/// <summary>Sign-in stand-in: the game only names this namespace; there is no one to sign in to.</summary>
+	public static class PlayGamesPlatform {}
+}
