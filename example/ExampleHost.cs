@@ -26,6 +26,7 @@ public static class ExampleHost
 	/// <summary>An NGUI button press: METHOD sent to the active object OBJECT, unless its collider is off.</summary>
 	public static bool Click(string objectName, string method, int? arg = null)
 	{
+		EngineHost.StartPending();
 		GameObject go = GameObject.Find(objectName);
 		if (go == null) { Console.WriteLine("no active object " + objectName); return false; }
 		BoxCollider box = go.GetComponent<BoxCollider>();

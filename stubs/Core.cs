@@ -18,7 +18,8 @@ namespace UnityEngine
 
 	public class Object
 	{
-		public string name = string.Empty;
+		string objectName = string.Empty;
+		public virtual string name { get { return objectName; } set { objectName = value; } }
 		internal bool destroyed;
 
 		static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
@@ -180,7 +181,8 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		GameObject owner;
-		internal void Attach(GameObject go) { owner = go; name = go.name; }
+		internal void Attach(GameObject go) { owner = go; }
+		public override string name { get { return owner.name; } set { owner.name = value; } }
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }

@@ -55,6 +55,7 @@ namespace UnityEngine
 		/// and brings the statics of the given script assemblies back to their first values.</summary>
 		public static void Reset(string prefsFile, params Assembly[] scripts)
 		{
+			foreach (GameObject go in Scene.ToList()) if (go.transform.parent == null) DestroyNow(go);
 			foreach (Assembly asm in scripts) ResetStatics(asm);
 			Scene.Clear();
 			builders.Clear();
@@ -228,8 +229,7 @@ namespace UnityEngine
 			Time.deltaTime = FrameStep * Time.timeScale;
 			Time.time += Time.deltaTime;
 
-			foreach (MonoBehaviour b in Live().ToList())
-				if (!b.started) { b.started = true; Reflect.Invoke(b, "Start"); }
+			StartPending();
 			foreach (MonoBehaviour b in Live().ToList()) if (b.started) Reflect.Invoke(b, "FixedUpdate");
 			foreach (MonoBehaviour b in Live().ToList()) if (b.started) Reflect.Invoke(b, "Update");
 
@@ -267,6 +267,14 @@ namespace UnityEngine
 			TapPoint = null;
 			Input.keys.Clear();
 			Input.axes.Clear();
+		}
+
+		/// <summary>Calls Start on behaviours that have not started yet, as a frame does before its updates
+		/// (and so before the input of that frame is handled).</summary>
+		public static void StartPending()
+		{
+			foreach (MonoBehaviour b in Live().ToList())
+				if (!b.started && !b.destroyed && b.isEnabled) { b.started = true; Reflect.Invoke(b, "Start"); }
 		}
 
 		/// <summary>Runs frames for that many seconds of frame time.</summary>
