@@ -32,3 +32,23 @@ public static class Play
 	public static T Service<T>(string tag) where T : Component { return GameObject.FindGameObjectWithTag(tag).GetComponent<T>(); }
 	public static void NoErrors() { Assert.Empty(EngineHost.Errors); }
 }
+
+public static class Go
+{
+	/// <summary>Loads a scene as Application.LoadLevel does and lets its objects start.</summary>
+	public static void To(string scene)
+	{
+		Application.LoadLevel(scene);
+		Play.Frames(2);
+	}
+
+	/// <summary>Main menu, gun selection (which sets the gun models), mission selection, then the levels of a mission.</summary>
+	public static void ToLevels(int mission = 1)
+	{
+		To("GunSelection");
+		To("MissionSelection");
+		Play.Click("UI Root", "City_" + (mission - 1) + "_Clicked");
+		Play.Click("UI Root", "NextBtnClicked");
+		Play.Frames(2);
+	}
+}
