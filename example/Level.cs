@@ -54,10 +54,10 @@ public static class Level
 		won.reward = Label("Reward", gui.game_accoplished).GetComponent<UILabel>();
 		won.head_shots = Label("HeadShots", gui.game_accoplished).GetComponent<UILabel>();
 		won.total = Label("Total", gui.game_accoplished).GetComponent<UILabel>();
-		gui.broken_glass = Obj("BrokenGlass", guiObj, null, false);
-		var glass = Add<should_show_glass>(gui.broken_glass);
-		glass.black_bg = Sprite("BlackBg", gui.broken_glass, "black_bg");
-		glass.glass_bg = Sprite("GlassBg", gui.broken_glass, "broken_glass");
+		// The end's background: should_show_glass picks black or broken glass when the game-over screen opens.
+		var glass = Add<should_show_glass>(Obj("Backgrounds", gui.game_over_obj));
+		glass.black_bg = Sprite("BlackBg", glass.gameObject, "black_bg");
+		glass.glass_bg = gui.broken_glass = Sprite("GlassBg", glass.gameObject, "broken_glass", false);
 		gui.energy_refill_panel = Obj("EnergyRefillPanel", guiObj, null, false);
 		Add<EnergyGamePlay>(gui.energy_refill_panel).energy_refill_timer_lbl = Label("EnergyRefillTimer", gui.energy_refill_panel);
 
