@@ -52,3 +52,42 @@ public static class Go
 		Play.Frames(2);
 	}
 }
+
+/// <summary>Level scripts as a level scene holds them: built into a started level 1, then run.</summary>
+public static class Stage
+{
+	public static void Level()
+	{
+		Play.Boot();
+		Go.To("1");
+		Play.Click("GameStarter", "start_the_game");
+	}
+
+	/// <summary>Builds objects as a scene load does: Awake waits until every value is set.</summary>
+	public static void Spawn(System.Action build)
+	{
+		EngineHost.Spawn(build);
+		Play.Frames();
+	}
+
+	public static GameObject Point(string name, float x, float z) { return At(Build.Obj(name), x, z); }
+
+	public static GameObject At(GameObject go, float x, float z)
+	{
+		go.transform.position = new Vector3(x, 0, z);
+		return go;
+	}
+
+	/// <summary>A character: animator and nav-mesh agent.</summary>
+	public static GameObject Walker(string name, string tag, float x, float z)
+	{
+		GameObject go = Point(name, x, z);
+		go.tag = tag;
+		go.AddComponent<Animator>();
+		go.AddComponent<NavMeshAgent>();
+		return go;
+	}
+
+	public static bool Ended { get { return ingame_gui.is_game_end; } }
+	public static Animator Anim(GameObject go) { return go.GetComponent<Animator>(); }
+}
