@@ -31,6 +31,7 @@ public static class Play
 	public static int Int(string key) { return PlayerPrefs.GetInt(key); }
 	public static T Service<T>(string tag) where T : Component { return GameObject.FindGameObjectWithTag(tag).GetComponent<T>(); }
 	public static void NoErrors() { Assert.Empty(EngineHost.Errors); }
+	public static string Errors() { return string.Join("|", EngineHost.Errors); }
 }
 
 public static class Go
