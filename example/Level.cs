@@ -81,7 +81,10 @@ public static class Level
 		sounds.hit_sound = Sound("HitSound", cam);
 		sounds.enemy_down_sound = Sound("EnemyDownSound", cam);
 		sounds.mission_failed_sound = Sound("MissionFailedSound", cam);
-		Obj("Player", cam, "Player");
+		// What the enemies shoot at: below the camera, so the rifle's own rays leave it behind.
+		GameObject player = Obj("Player", null, "Player");
+		player.transform.position = new Vector3(0, 0.5f, 0);
+		Add<BoxCollider>(player);
 		Add<Camera>(Obj("UiCamera", null, "UiCamera"));
 		Add<UITexture>(Obj("ScopeTexture", null, "scope_texture")).mainTexture = Tex("scope");
 		GameObject texPanel = Obj("TexturePanel", null, "texture_panel");
@@ -93,12 +96,21 @@ public static class Level
 		for (int i = 0; i < Soldiers; i++) Soldier("Soldier_" + (i + 1), new Vector3(-3 + 6 * i, 0, 40));
 	}
 
-	/// <summary>A soldier who dies on a hit: Enemy_Damage with hit parts (part 1 the head, part 2 the body).</summary>
+	/// <summary>A soldier who shoots at the player once alerted (EnemyController, its animation sending EnemyShoot)
+	/// and dies on a hit: Enemy_Damage with hit parts (part 1 the head, part 2 the body).</summary>
 	public static GameObject Soldier(string name, Vector3 position)
 	{
 		GameObject s = Obj(name, null, "soldier");
 		s.transform.position = position;
 		Add<Animator>(s);
+		var shooter = Add<EnemyController>(s);
+		shooter.instanceOfEnumEnemy = EnemyController.EnemyType.IdleEnemy;
+		shooter.enemyShootingPoint = Obj("ShootingPoint", s);
+		shooter.enemyShootingPoint.transform.localPosition = new Vector3(0, 1.5f, 0);
+		shooter.weapons = Obj("Rifle", s);
+		var gun = Add<GunCollectionEnemy>(shooter.weapons);
+		gun.fire_effect = Sprite("MuzzleFlash", shooter.weapons, "muzzle_flash", false);
+		gun.shot_sound = Sound("Shot", shooter.weapons);
 		var damage = Add<Enemy_Damage>(s);
 		damage.blodEffect = EngineHost.FindAsset("Effects/Blood");
 		damage.bloodAnimPoint = Obj("BloodPoint", s).transform;

@@ -20,16 +20,10 @@ public class EnemyTests
 		return c;
 	}
 
-	static void PlayerCanBeHit()
-	{
-		GameObject.FindGameObjectWithTag("Player").AddComponent<BoxCollider>();
-	}
-
 	[Fact]
 	public void HideAndShootRunsToTheNearestCoverAndShootsUntilTheGameEnds()
 	{
 		Level();
-		PlayerCanBeHit();
 		GameObject enemy = null, near = null;
 		Spawn(() =>
 		{
@@ -78,7 +72,6 @@ public class EnemyTests
 	public void IdleEnemiesShootAndSwitchToSoldiersAndNoShootOnesRunAway()
 	{
 		Level();
-		PlayerCanBeHit();
 		GameObject idle = null, coward = null, box = null;
 		Spawn(() =>
 		{
@@ -110,14 +103,13 @@ public class EnemyTests
 	public void CautiousEnemySurvivesABodyShotAndSwitchesTarget()
 	{
 		Level();
-		PlayerCanBeHit();
 		GameObject enemy = null;
 		Spawn(() =>
 		{
 			enemy = Level.Soldier("Sniper", new Vector3(0, 0, 20));
 			enemy.tag = "Enemy";
 			enemy.GetComponent<Enemy_Damage>().is_health_catious = true;
-			Rifleman(enemy, EnemyController.EnemyType.IdleEnemy);
+			enemy.GetComponent<EnemyController>().fire_lose_count = 2;
 		});
 		var damage = enemy.GetComponent<Enemy_Damage>();
 		enemy.SendMessage("make_soldier_target");

@@ -143,7 +143,10 @@ public class LevelTests
 		Boot();
 		StartLevel();
 		GameObject enemy = Build.Obj("Rifleman", null, "Enemy");
-		GameObject.FindGameObjectWithTag("game_status").SendMessage("game_end");
+		GameObject soldier = Find("Soldier_1");
+		for (int shot = 0; shot < 6; shot++) soldier.SendMessage("EnemyShoot", 2);
+		Assert.False(ingame_gui.is_game_end);
+		soldier.SendMessage("EnemyShoot", 2);
 		EngineHost.Run(0.2f);
 		Assert.Equal(Singleton<level_description>.Instance.level_fail_tips[1], Text("GameFailedPanel/Tip"));
 		Assert.True(Shown("Backgrounds/GlassBg"));
