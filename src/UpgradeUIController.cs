@@ -57,15 +57,26 @@ public class UpgradeUIController : MonoBehaviour
 		GunsModel gun = WeaponsController.Instance.GetGunModel ();
 		int[] steps = new int[][] {gun.ZoomProgBarUI, gun.RangeProgBarUI, gun.StabilityProgBarUI, gun.ClipSizeProgBarUI} [stat - 1];
 		int index = new int[] {gun.GetZoomIndex (), gun.GetRangeIndex (), gun.GetStabilityIndex (), gun.GetClipSizeIndex ()} [stat - 1];
+		// Past the last step there is nothing left to buy.
 		if (index >= steps.Length) {
 			ForeGroundBGShowOrHide (false, false, false, false);
 			GunUpgradeBtn.SetActive (false);
 			return;
 		}
+		// The next step is read back as "ui-cost".
 		gun.SplitGunStatsValue (stat - 1);
 		string[] values = gun.GetGunArrayReadValues ().Split ('-');
+		int nextStep = int.Parse (values [0]);
 		ForeGroundBGShowOrHide (stat == 1, stat == 2, stat == 3, stat == 4);
-		new System.Action<int>[] {ZoomUI, RangeUI, StabilityUI, ClipSizeUI} [stat - 1] (int.Parse (values [0]));
+		if (stat == 1) {
+			ZoomUI (nextStep);
+		} else if (stat == 2) {
+			RangeUI (nextStep);
+		} else if (stat == 3) {
+			StabilityUI (nextStep);
+		} else {
+			ClipSizeUI (nextStep);
+		}
 		Cost (values [1]);
 		GunUpgradeBtn.SetActive (true);
 	}

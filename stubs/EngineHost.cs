@@ -273,8 +273,10 @@ namespace UnityEngine
 		/// (and so before the input of that frame is handled).</summary>
 		public static void StartPending()
 		{
-			foreach (MonoBehaviour b in Live().ToList())
-				if (!b.started && !b.destroyed && b.isEnabled) { b.started = true; Reflect.Invoke(b, "Start"); }
+			List<MonoBehaviour> fresh;
+			while ((fresh = Live().Where(b => !b.started).ToList()).Count > 0)
+				foreach (MonoBehaviour b in fresh)
+					if (!b.started && !b.destroyed && b.isEnabled) { b.started = true; Reflect.Invoke(b, "Start"); }
 		}
 
 		/// <summary>Runs frames for that many seconds of frame time.</summary>
