@@ -114,6 +114,7 @@ public static class Level
 		var damage = Add<Enemy_Damage>(s);
 		damage.blodEffect = EngineHost.FindAsset("Effects/Blood");
 		damage.bloodAnimPoint = Obj("BloodPoint", s).transform;
+		Obj("center_point", s).transform.localPosition = new Vector3(0, 1.2f, 0);
 		HitPart("Head", s, 1, new Vector3(0, 1.7f, 0), new Vector3(0.4f, 0.4f, 0.4f));
 		HitPart("Body", s, 2, new Vector3(0, 1.0f, 0), new Vector3(0.6f, 1.0f, 0.4f));
 		return s;

@@ -216,6 +216,13 @@ public class LevelTests
 		mover.target_object = target;
 		mover.target_point = target.transform.position + new Vector3(0, 1.7f, 0);
 		bullet.transform.position = mover.target_point - new Vector3(0, 0, 6);
+		GameObject cam = Build.Obj("BulletCamera", bullet);
+		cam.transform.localPosition = Vector3.zero;
+		cam.AddComponent<Camera>();
+		cam.AddComponent<Animation>().Play("cam_follow_anim");
+		var follow = cam.AddComponent<golden_bullet_camera>();
+		follow.up_child = Build.Obj("Up", cam).transform;
+		follow.up_child.localPosition = new Vector3(0, 2, -2);
 		Frames();
 		Assert.True(golden_bullet_mover.is_golden_bullet);
 		Assert.True(Time.timeScale < 1);
@@ -224,8 +231,12 @@ public class LevelTests
 		for (int i = 0; i < 600 && bullet; i++) Frames();
 		Assert.False(bullet);
 		Assert.False(target.GetComponent<Enemy_Damage>().is_ALive);
-		Assert.Equal(1, Time.timeScale);
 		Assert.False(golden_bullet_mover.is_golden_bullet);
+		Assert.Null(cam.transform.parent);
+		Assert.False(cam.GetComponent<Animation>().isPlaying);
+		EngineHost.Run(25);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(3, Find("UiCamera").GetComponent<Camera>().depth);
 		Assert.Equal(1, Find("Main Camera/HitSound").GetComponent<AudioSource>().timesPlayed);
 	}
 }
