@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, A, D, S, W }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -144,10 +144,7 @@ namespace UnityEngine
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
-	public class Collision
-	{
-		public GameObject gameObject;
-	}
+	public class Collision {}
 
 	public class Collider : Component
 	{
@@ -267,7 +264,6 @@ namespace UnityEngine
 		public int timesPlayed;
 		public void Play() { isPlaying = true; timesPlayed++; }
 		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip c) { timesPlayed++; }
 	}
 
 	/// <summary>Moves its object straight to the destination at speed while enabled; no nav mesh.</summary>
