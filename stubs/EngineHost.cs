@@ -152,6 +152,7 @@ namespace UnityEngine
 
 		internal static void Activate(GameObject go)
 		{
+			if (go.asset) return;
 			foreach (Component c in go.components.ToList())
 			{
 				if (!(c is MonoBehaviour b)) continue;
