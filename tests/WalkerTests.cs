@@ -58,7 +58,7 @@ public class WalkerTests
 			o.game_ending_power = Enemy_Speaker_movetowords.can_game_end.no;
 		});
 		EngineHost.Run(2);
-		Assert.True(reinforcement.activeSelf());
+		Assert.True(reinforcement.activeInHierarchy);
 		Assert.True(Vector3.Distance(new Vector3(0, 0, 22), walker.transform.position) <= 0.21f);
 		Assert.False(Ended);
 		EngineHost.Run(1);
@@ -231,9 +231,4 @@ public class WalkerTests
 		EngineHost.Run(4);
 		Assert.False(Play.Find("Soldier_1").GetComponent<Enemy_Damage>().is_ALive);
 	}
-}
-
-static class Active
-{
-	public static bool activeSelf(this GameObject go) { return go.activeInHierarchy; }
 }
