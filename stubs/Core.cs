@@ -237,7 +237,7 @@ namespace UnityEngine
 	{
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal MonoBehaviour owner;
-		internal bool done, stepped;
+		internal bool done;
 		internal int lastFrame;
 	}
 	public class AsyncOperation : YieldInstruction

@@ -217,8 +217,16 @@ namespace UnityEngine
 			{
 				if (go.destroyed || !go.activeInHierarchy) continue;
 				foreach (Component c in go.components.ToList())
-					if (c is MonoBehaviour b && b.isEnabled && !b.destroyed && b.awoken && go.activeInHierarchy) yield return b;
+					if (c is MonoBehaviour b && b.isEnabled && !b.destroyed && b.awoken) yield return b;
 			}
+		}
+
+		/// <summary>Every script on an active object, enabled or not (invokes and coroutines run on both),
+		/// checked as it is reached, since an earlier one may switch its object off.</summary>
+		static IEnumerable<MonoBehaviour> OnActiveObjects()
+		{
+			foreach (MonoBehaviour b in Scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+				if (!b.destroyed && b.gameObject.activeInHierarchy) yield return b;
 		}
 
 		// ---------------------------------------------------------------- the frame
@@ -235,8 +243,9 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in Live().ToList()) if (b.started) Reflect.Invoke(b, "Update");
 
 			RunInvokes();
-			foreach (MonoBehaviour b in Scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
-				foreach (Coroutine co in b.coroutines.ToList()) if (!b.destroyed && b.gameObject.activeInHierarchy) Step(co);
+			// A coroutine started during this frame has already run to its first yield.
+			foreach (MonoBehaviour b in OnActiveObjects())
+				foreach (Coroutine co in b.coroutines.ToList()) if (co.lastFrame != frameCount) Step(co);
 
 			foreach (GameObject go in Scene.ToList())
 				if (go.activeInHierarchy && !go.destroyed)
@@ -289,9 +298,8 @@ namespace UnityEngine
 
 		static void RunInvokes()
 		{
-			foreach (MonoBehaviour b in Scene.ToList().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+			foreach (MonoBehaviour b in OnActiveObjects())
 			{
-				if (b.destroyed || !b.gameObject.activeInHierarchy) continue;
 				foreach (Invocation inv in b.invokes.ToList())
 				{
 					if (inv.due > Time.time || !b.invokes.Contains(inv)) continue;
@@ -304,9 +312,7 @@ namespace UnityEngine
 		/// <summary>Advances a coroutine to its next yield.</summary>
 		internal static void Step(Coroutine co)
 		{
-			if (co.lastFrame == frameCount && co.stack.Count > 0 && co.stack.Peek().Current == null && co.stepped) return;
 			co.lastFrame = frameCount;
-			co.stepped = true;
 			while (co.stack.Count > 0)
 			{
 				IEnumerator top = co.stack.Peek();
