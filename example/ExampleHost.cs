@@ -23,9 +23,11 @@ public static class ExampleHost
 		EngineHost.LoadScene(firstScene);
 	}
 
-	/// <summary>An NGUI button press: METHOD sent to the active object OBJECT, unless its collider is off.</summary>
+	/// <summary>An NGUI button press: METHOD sent to the active object OBJECT, unless its collider is off.
+	/// A player has no button for billing's success callback or for the singletons' object.</summary>
 	public static bool Click(string objectName, string method, int? arg = null)
 	{
+		if (method == "inAppSuccessCB" || objectName == "-SingletonManager") { Console.WriteLine("refused: no button sends " + method + " to " + objectName); return false; }
 		EngineHost.StartPending();
 		GameObject go = GameObject.Find(objectName);
 		if (go == null) { Console.WriteLine("no active object " + objectName); return false; }

@@ -215,9 +215,12 @@ public static class Menus
 			s.coinBtn = Button("CoinTab", p, false);
 			s.diamondBtn = Button("DiamondTab", p, false);
 			s.coinImg = Button("CoinImg", p);
-			s.coinImgTweenPos = Tween(s.coinImg, new Vector3(-300, 0, 0), new Vector3(-1500, 0, 0));
+			// The images slide in when the store opens (their tweens start enabled) and out in reverse.
+			s.coinImgTweenPos = Tween(s.coinImg, new Vector3(-1500, 0, 0), new Vector3(-300, 0, 0));
+			s.coinImgTweenPos.enabled = true;
 			s.diamondImg = Button("DiamondImg", p);
-			s.diamondImgTweenPos = Tween(s.diamondImg, new Vector3(300, 0, 0), new Vector3(1500, 0, 0));
+			s.diamondImgTweenPos = Tween(s.diamondImg, new Vector3(1500, 0, 0), new Vector3(300, 0, 0));
+			s.diamondImgTweenPos.enabled = true;
 			s.back1 = Button("Back1", p);
 			s.back2 = Button("Back2", p, false);
 			return p;

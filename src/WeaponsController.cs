@@ -17,6 +17,17 @@ public class WeaponsController : Singleton<WeaponsController> {
 	public UISprite clipSizeBar;
 
 	/// <summary>
+	/// The gun selection screen opens with the stats of the gun on screen; one made on demand has no bars.
+	/// </summary>
+	void Start()
+	{
+		if(zoomBar != null)
+		{
+			UpdateGunStatsUI();
+		}
+	}
+
+	/// <summary>
 	/// The gun on screen, bought or not.
 	/// </summary>
 	public void SaveSelectedGun(string gunName)

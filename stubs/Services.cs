@@ -24,13 +24,17 @@ public static class OpenIABEventManager
 	public static Action<int> uiCallBack;
 }
 
-/// <summary>Analytics stand-in: sessions and events are recorded, nothing is sent.</summary>
+/// <summary>Analytics stand-in: sessions and events are recorded and printed, nothing is sent.</summary>
 public class GoogleAnalyticsV3 : MonoBehaviour
 {
 	public int sessions;
 	public List<string> events = new List<string>();
-	public void StartSession() { sessions++; }
-	public void LogEvent(EventHitBuilder hit) { events.Add(hit.category + " " + hit.action + (hit.value.HasValue ? " " + hit.value : "")); }
+	public void StartSession() { sessions++; Console.WriteLine("analytics: session started"); }
+	public void LogEvent(EventHitBuilder hit)
+	{
+		events.Add(hit.category + " " + hit.action + (hit.value.HasValue ? " " + hit.value : ""));
+		Console.WriteLine("analytics: " + events[events.Count - 1]);
+	}
 }
 
 public class EventHitBuilder
@@ -42,14 +46,15 @@ public class EventHitBuilder
 	public EventHitBuilder SetEventValue(long v) { value = v; return this; }
 }
 
-/// <summary>Ads and achievements stand-in, on the object tagged ads_manager: the messages it gets are recorded.</summary>
+/// <summary>Ads and achievements stand-in, on the object tagged ads_manager: the messages it gets are recorded and printed.</summary>
 public class AdsManager : MonoBehaviour
 {
 	public List<string> received = new List<string>();
-	void unlock_ach(int id) { received.Add("unlock_ach " + id); }
-	void show_ach() { received.Add("show_ach"); }
-	void Remove_ads() { received.Add("Remove_ads"); }
-	void show_leadbolt_ads() { received.Add("show_leadbolt_ads"); }
+	void Receive(string message) { received.Add(message); Console.WriteLine("ads manager: " + message); }
+	void unlock_ach(int id) { Receive("unlock_ach " + id); }
+	void show_ach() { Receive("show_ach"); }
+	void Remove_ads() { Receive("Remove_ads"); }
+	void show_leadbolt_ads() { Receive("show_leadbolt_ads"); }
 }
 
 /// <summary>Share-sheet stand-in: records the call and prints it.</summary>

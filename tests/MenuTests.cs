@@ -60,9 +60,12 @@ public class MenuTests
 	{
 		Boot("MainMenu", ("Coins", 5));
 		Click("UI Root", "StorePlusBtnClicked");
+		Frames(30);
+		Assert.Equal(new Vector3(-300, 0, 0), Find("Store_Panel(Clone)/CoinImg").transform.localPosition);
 		Click("Store_Panel(Clone)", "DiamondImgClicked");
 		Frames(30);
 		Assert.Equal(Vector3.zero, Find("Store_Panel(Clone)/diamond_pack_panel").transform.localPosition);
+		Assert.Equal(new Vector3(1500, 0, 0), Find("Store_Panel(Clone)/DiamondImg").transform.localPosition);
 		Assert.True(Shown("Store_Panel(Clone)/Back2"));
 		Assert.False(Shown("Store_Panel(Clone)/Back1"));
 		Click("Store_Panel(Clone)", "CoinBtnClicked");
@@ -74,6 +77,9 @@ public class MenuTests
 		Assert.Equal(5, Int("Coins"));
 		Assert.Equal(0, Int("Jems"));
 		Click("Store_Panel(Clone)", "Back2BtnClick");
+		Frames(30);
+		Assert.Equal(new Vector3(-300, 0, 0), Find("Store_Panel(Clone)/CoinImg").transform.localPosition);
+		Assert.Equal(new Vector3(0, -800, 0), Find("Store_Panel(Clone)/coin_pack_panel").transform.localPosition);
 		Assert.False(Shown("Store_Panel(Clone)/CoinTab"));
 		Assert.True(Shown("Store_Panel(Clone)/Back1"));
 		Click("Store_Panel(Clone)", "Back1BtnClick");
@@ -108,6 +114,17 @@ public class MenuTests
 
 		OpenIABEventManager.uiCallBack(0);
 		Assert.Equal(1, Service<AdsManager>("ads_manager").received.Count(m => m == "unlock_ach 0"));
+	}
+
+	[Fact]
+	public void NoClickRaisesAPurchaseOrCreditsTheWallet()
+	{
+		Boot();
+		Assert.False(ExampleHost.Click("UI Root", "inAppSuccessCB", 0));
+		Assert.False(ExampleHost.Click("-SingletonManager", "AddCoins", 5000));
+		Frames();
+		Assert.False(PlayerPrefs.HasKey("RemoveAdsStatus"));
+		Assert.Equal(0, Int("Coins"));
 	}
 
 	[Fact]
