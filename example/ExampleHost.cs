@@ -62,6 +62,10 @@ public static class ExampleHost
 		UITexture tex = go.GetComponent<UITexture>();
 		if (tex != null && tex.enabled) yield return PathOf(go) + ": texture " + (tex.mainTexture == null ? "none" : tex.mainTexture.name);
 		if (label == null && sprite == null && at != "") yield return PathOf(go) + ":" + at;
+		AudioSource a = go.GetComponent<AudioSource>();
+		if (a != null && a.enabled)
+			yield return PathOf(go) + ": audio " + (a.clip == null ? "none" : a.clip.name) + (a.isPlaying ? " playing" : " stopped")
+				+ ", played " + a.timesPlayed + (a.mute ? ", muted" : a.volume != 1 ? ", volume " + a.volume : "");
 		foreach (Transform child in go.transform)
 			foreach (string line in Widgets(child.gameObject)) yield return line;
 	}

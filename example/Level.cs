@@ -94,15 +94,23 @@ public static class Level
 		for (int i = 1; i < 46; i++) textures.level_textures[i] = Tex("level_" + i);
 
 		for (int i = 0; i < Soldiers; i++) Soldier("Soldier_" + (i + 1), new Vector3(-3 + 6 * i, 0, 40));
+		// The alarm, as the game's levels hold it: Soldier_2 faces the player and watches Soldier_1, so
+		// killing Soldier_1 in its sight alerts the soldiers.
+		GameObject watcher = GameObject.Find("Soldier_2");
+		watcher.transform.LookAt(player.transform);
+		var alarm = Add<Enemy_move_angle_controller>(watcher);
+		alarm.alaram_angle = watcher.transform.eulerAngles.y;
+		alarm.ref_enemies = new[] { GameObject.Find("Soldier_1").GetComponent<Enemy_Damage>() };
 	}
 
-	/// <summary>A soldier who shoots at the player once alerted (EnemyController, its animation sending EnemyShoot)
-	/// and dies on a hit: Enemy_Damage with hit parts (part 1 the head, part 2 the body).</summary>
+	/// <summary>A soldier who shoots at the player once alerted (EnemyController; while its Shoot is on and Die off,
+	/// the shooting clip's event sends EnemyShoot 2 about once a second) and dies on a hit: Enemy_Damage with hit
+	/// parts (part 1 the head, part 2 the body).</summary>
 	public static GameObject Soldier(string name, Vector3 position)
 	{
 		GameObject s = Obj(name, null, "soldier");
 		s.transform.position = position;
-		Add<Animator>(s);
+		EngineHost.AddAnimationEvent(Add<Animator>(s), a => a.GetBool("Shoot") && !a.GetBool("Die"), "EnemyShoot", 2, 1f);
 		var shooter = Add<EnemyController>(s);
 		shooter.instanceOfEnumEnemy = EnemyController.EnemyType.IdleEnemy;
 		shooter.enemyShootingPoint = Obj("ShootingPoint", s);

@@ -26,6 +26,13 @@ while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
 			string obj = string.Join(" ", words, 1, n - 2);
 			if (ExampleHost.Click(obj, words[n - 1], arg)) EngineHost.Frame();
 			break;
+		case "slide":
+			// slide OBJECT VALUE: a drag of the NGUI slider on the active object OBJECT to VALUE (0...1).
+			GameObject slid = GameObject.Find(string.Join(" ", words, 1, words.Length - 2));
+			if (slid == null || slid.GetComponent<UISlider>() == null) { Console.WriteLine("no active slider " + rest); break; }
+			slid.GetComponent<UISlider>().value = Mathf.Clamp01(float.Parse(words[words.Length - 1]));
+			EngineHost.Frame();
+			break;
 		case "tap": EngineHost.Tap(float.Parse(words[1]), float.Parse(words[2])); EngineHost.Frame(); break;
 		case "key": EngineHost.Key(Enum.Parse<KeyCode>(words[1])); EngineHost.Frame(); break;
 		case "aim": EngineHost.Axes(float.Parse(words[1]), float.Parse(words[2])); EngineHost.Frame(); break;

@@ -131,6 +131,13 @@ namespace UnityEngine
 			if (op != null) pendingOps.Add(op);
 		}
 
+		/// <summary>Attaches an animation event: while the condition holds and the animator is enabled, METHOD(argument)
+		/// is sent to its object once each period of scaled time, as a looping clip's event is.</summary>
+		public static void AddAnimationEvent(Animator animator, Func<Animator, bool> when, string method, int argument, float period)
+		{
+			animator.events.Add(new AnimatorEvent { when = when, method = method, argument = argument, period = period });
+		}
+
 		public static void Tap(float x, float y) { TapPoint = new Vector3(x, y, 0); }
 		public static void Key(KeyCode key) { Input.keys.Add(key); }
 		public static void Axes(float dx, float dy) { Input.axes["Mouse X"] = dx; Input.axes["Mouse Y"] = dy; }
@@ -249,7 +256,10 @@ namespace UnityEngine
 
 			foreach (GameObject go in Scene.ToList())
 				if (go.activeInHierarchy && !go.destroyed)
+				{
 					foreach (NavMeshAgent agent in go.components.OfType<NavMeshAgent>().ToList()) agent.Move();
+					foreach (Animator animator in go.components.OfType<Animator>().ToList()) animator.Animate();
+				}
 			Triggers();
 
 			foreach (MonoBehaviour b in Live().ToList()) if (b.started) Reflect.Invoke(b, "LateUpdate");

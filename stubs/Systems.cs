@@ -201,11 +201,35 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Keeps its parameters; clips are art and don't exist, so no animation event fires by itself.</summary>
+	/// <summary>An animation event of a looping clip: sent to the object once each period while its condition holds.</summary>
+	internal class AnimatorEvent
+	{
+		public Func<Animator, bool> when;
+		public string method;
+		public int argument;
+		public float period, elapsed;
+	}
+
+	/// <summary>Keeps its parameters; clips are art and don't exist, so an animation event fires only where the
+	/// host attached one to a condition on the parameters (EngineHost.AddAnimationEvent).</summary>
 	public class Animator : Behaviour
 	{
 		internal readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		internal readonly List<AnimatorEvent> events = new List<AnimatorEvent>();
 		public float speed = 1;
+
+		/// <summary>Advances the clips by the frame's scaled time at the animator's speed; a clip that is left starts over.</summary>
+		internal void Animate()
+		{
+			foreach (AnimatorEvent e in events.ToList())
+			{
+				if (!enabled || !e.when(this)) { e.elapsed = 0; continue; }
+				e.elapsed += Time.deltaTime * speed;
+				if (e.elapsed < e.period) continue;
+				e.elapsed -= e.period;
+				gameObject.SendMessage(e.method, e.argument);
+			}
+		}
 		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }

@@ -143,11 +143,12 @@ public class LevelTests
 		Boot();
 		StartLevel();
 		GameObject enemy = Build.Obj("Rifleman", null, "Enemy");
-		GameObject soldier = Find("Soldier_1");
-		for (int shot = 0; shot < 6; shot++) soldier.SendMessage("EnemyShoot", 2);
+		ShootHead("Soldier_1");
+		EngineHost.Run(6.5f);
+		Assert.Equal(6, Find("Soldier_2/Rifle/Shot").GetComponent<AudioSource>().timesPlayed);
 		Assert.False(ingame_gui.is_game_end);
-		soldier.SendMessage("EnemyShoot", 2);
-		EngineHost.Run(0.2f);
+		EngineHost.Run(1.2f);
+		Assert.Equal(7, Find("Soldier_2/Rifle/Shot").GetComponent<AudioSource>().timesPlayed);
 		Assert.Equal(Singleton<level_description>.Instance.level_fail_tips[1], Text("GameFailedPanel/Tip"));
 		Assert.True(Shown("Backgrounds/GlassBg"));
 		Assert.False(Shown("Backgrounds/BlackBg"));
