@@ -32,8 +32,9 @@ public class GoogleAnalyticsV3 : MonoBehaviour
 	public void StartSession() { sessions++; Console.WriteLine("analytics: session started"); }
 	public void LogEvent(EventHitBuilder hit)
 	{
-		events.Add(hit.category + " " + hit.action + (hit.value.HasValue ? " " + hit.value : ""));
-		Console.WriteLine("analytics: " + events[events.Count - 1]);
+		string logged = hit.category + " " + hit.action + (hit.value.HasValue ? " " + hit.value : "");
+		events.Add(logged);
+		Console.WriteLine("analytics: " + logged);
 	}
 }
 
