@@ -50,7 +50,7 @@ public class Civilision_move_in_Protocol : MonoBehaviour
 	void Update ()
 	{
 			// While the golden bullet plays, animation slows to a fifth and the agent stops in
-			// place; normal movement resumes once the flag clears.
+			// place; normal speeds come back once the flag clears.
 			if (golden_bullet_mover.is_golden_bullet) {
 				
 				if (anim != null) {
@@ -65,11 +65,15 @@ public class Civilision_move_in_Protocol : MonoBehaviour
 				return;
 			
 			}
+			if (anim != null) {
+				anim.speed = 1.0f;
+			}
 				
 
 			if (moving_along_dynamic) {
 
 					
+					agent.speed = target_pts [current_index_no].GetComponent <Enemy_Properties >().speed_value * 1.75f;
 					agent.SetDestination (current_required_transform.position);
 
 					float targetDist = Vector3.Distance (transform.position, current_required_transform.position);

@@ -30,8 +30,9 @@ public class Enemy_Shoot_After_Run : MonoBehaviour {
 		
 		if (targetDist <= 0.2f) {
 			
-			// Keeps queueing game end on every frame spent within range, not just once.
+			// Queues game end once: the script turns itself off, and the invoke still runs.
 			Invoke ("calling_gameover", 0.1f);
+			enabled = false;
 		}
 		
 	

@@ -98,7 +98,8 @@ public class Enemy_Speaker_movetowords : MonoBehaviour {
   // Update is called once per frame
   void Update () {
     // Golden-bullet mode freezes the agent and slows the animation, and nothing below runs while
-    // it lasts. Speed is set again in set_next_target and on the next normal frame.
+    // it lasts. Speed is set again in set_next_target and on the next normal frame, and so is
+    // the animation's.
     if (golden_bullet_mover.is_golden_bullet) {
       if (anim != null) {
         anim.speed = 0.2f;
@@ -109,6 +110,9 @@ public class Enemy_Speaker_movetowords : MonoBehaviour {
       }
 
       return;
+    }
+    if (anim != null) {
+      anim.speed = 1.0f;
     }
 
     // Vector3.zero means no target has been set yet, so a waypoint exactly at the world origin

@@ -25,14 +25,15 @@ public class EnergyTimer : MonoBehaviour {
 				EnergyRefillTimerLbl.SetActive (true);
 
 			// While time remains, the countdown is drawn and isTimerActive is cleared, so the
-			// periodic refill check in EnergyUI stays idle.
-			if(GetTotalIntervelForEnergyRefill() > -1){
+			// periodic refill check in EnergyUI stays idle. A countdown that ran out unseen, while
+			// the app was closed or paused, goes through here once more to set the flag.
+			if(GetTotalIntervelForEnergyRefill() > -1 || !IsEnergyRefillTimerStop){
 				EnergyHandler.isTimerActive = false;
 				TimeShowIntoMinutesAndSecond();
 		    }else if(IsEnergyRefillTimerStop && GetTotalIntervelForEnergyRefill() < 0){
 
 						// The start time is reset before the point is granted, so the next
-						// interval counts from now.
+						// interval counts from now, and EnergyUI's check restarts with it.
 						PlayerPrefs.SetInt("InitialTimeInSeconds",Convert.ToInt32(TimeInSeconds()));
 						IsEnergyRefillTimerStop = false;
 			
@@ -40,7 +41,8 @@ public class EnergyTimer : MonoBehaviour {
 						EnergyHandler.isTimerActive = true;
 						EnergyRefillTimerLbl.SetActive(false);
 						gameObject.GetComponent<EnergyUI>().PlusOrMinusEnergyLevel();
-						InvokeRepeating("TimeCheckToIncreaseEnergy", 0, 10);
+						gameObject.GetComponent<EnergyUI>().CancelInvoke("TimeCheckToIncreaseEnergy");
+						gameObject.GetComponent<EnergyUI>().InvokeRepeating("TimeCheckToIncreaseEnergy", 0, 10);
 			}
 						
 				}

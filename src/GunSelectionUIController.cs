@@ -135,7 +135,7 @@ public class GunSelectionUIController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Escape is also the Android back button in Unity.
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			Application.LoadLevel ("MainMenu");
 		}

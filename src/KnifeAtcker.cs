@@ -77,7 +77,7 @@ public class KnifeAtcker : MonoBehaviour {
   // Update is called once per frame
   void Update () {
     // Golden-bullet mode freezes the agent and slows the animation, and nothing below runs while
-    // it lasts.
+    // it lasts. The animation's speed is set again on the next normal frame.
     if (golden_bullet_mover.is_golden_bullet) {
       if (anim != null) {
         anim.speed = 0.2f;
@@ -88,6 +88,9 @@ public class KnifeAtcker : MonoBehaviour {
       }
 
       return;
+    }
+    if (anim != null) {
+      anim.speed = 1.0f;
     }
 
     // Vector3.zero means no target has been set yet, so a waypoint exactly at the world origin

@@ -72,9 +72,10 @@ public class LevelClick : MonoBehaviour
 		// This is a per-mission count, and GetInt returns 0 if the key was never written.
 		int iUnlockedLevelOFMission = PlayerPrefs.GetInt ("unlockedLevelsOfMission"+Singleton<MissionController>.Instance.selectedMission);
 
-		// Levels at or above the unlocked count pay the scaled reward, e.g. mission 1 level 5
-		// gives (5-1)*50+1000 = 1200. Mission 2 and lower levels pay a flat 250.
-		if(iNumberOfLevel >= iUnlockedLevelOFMission )
+		// Levels at or above the unlocked count, both counted within the mission (15 a mission),
+		// pay the scaled reward, e.g. mission 1 level 5 gives (5-1)*50+1000 = 1200. Mission 2 and
+		// lower levels pay a flat 250.
+		if(iNumberOfLevel - (Singleton<MissionController>.Instance.selectedMission - 1) * 15 >= iUnlockedLevelOFMission )
 		{
 			if(Singleton<MissionController>.Instance.selectedMission == 1 || Singleton<MissionController>.Instance.selectedMission == 3  )
 			{

@@ -164,9 +164,10 @@ public class MainMenuUIController : MonoBehaviour {
 	
 	void Update()
 	{
-		// GetKey is true every frame while held. IsQuitPanelActive stops toggling once this opens
-		// the panel, and only Start resets it.
-		if(Input.GetKey(KeyCode.Escape) && !IsQuitPanelActive)
+		// GetKeyDown is true on the first frame the key is held alone, so each press toggles the
+		// panel once. IsQuitPanelActive stops toggling once this opens the panel, and Start or the
+		// panel's No button resets it.
+		if(Input.GetKeyDown(KeyCode.Escape) && !IsQuitPanelActive)
 		{
 			if(quitPanel.activeInHierarchy)
 			{

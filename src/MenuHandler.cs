@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MenuHandler : MonoBehaviour {
 	
-	private float TimerValue;
+	private float TimerValue = 30;
 	
 	private float minutes;
 	private float seconds;
@@ -36,16 +36,16 @@ public class MenuHandler : MonoBehaviour {
 				minutes = TimerValue/60;
 				seconds = TimerValue%60;
 				
-				TimerLbl.GetComponent<UILabel>().text = string.Empty + minutes;
-				CancelInvoke("TimeCheckToIncreaseEnergy");
+				TimerLbl.GetComponent<UILabel>().text = ((int)minutes).ToString("00") + ":" + ((int)seconds).ToString("00");
+				Energy_Panel.GetComponent<EnergyUI>().CancelInvoke("TimeCheckToIncreaseEnergy");
 			} else if (TimerValue <= 0) {
 				TimerLbl.SetActive(false);
 				StartMissionBtn.SetActive(true);
-				// Resets the countdown to 30 seconds for the next time energy runs out.
+				// Resets the countdown to 30 seconds, as it starts, for the next time energy runs out.
 				TimerValue = 30;
 				EnergyHandler.SetEnergy(1);
 				Energy_Panel.GetComponent<EnergyUI>().PlusOrMinusEnergyLevel();
-				InvokeRepeating ("TimeCheckToIncreaseEnergy", 0, 10);
+				Energy_Panel.GetComponent<EnergyUI>().InvokeRepeating ("TimeCheckToIncreaseEnergy", 0, 10);
 			}
 		}
 	}

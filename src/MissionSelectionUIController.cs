@@ -35,9 +35,8 @@ public class MissionSelectionUIController : MonoBehaviour
 
 	void Update()
 	{
-		// GetKey fires every frame while Escape is held, so LoadLevel may be called repeatedly
-		// before the scene changes.
-		if(Input.GetKey(KeyCode.Escape))
+		// GetKeyDown fires on the first frame Escape is held alone, so LoadLevel is called once.
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 		   Application.LoadLevel("GunSelection");
 		}

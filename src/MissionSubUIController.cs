@@ -29,10 +29,10 @@ public class MissionSubUIController : MonoBehaviour {
 
 	void Update()
 	{
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			// GetKey stays true for every frame the key is held, so this load can be requested on
-			// several frames in a row.
+			// GetKeyDown is true on the first frame the key is held alone, so a held key loads once
+			// and the next scene does not see it as a new press.
 			Application.LoadLevel("MissionSelection");
 		}
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-[SerializeField]
+[System.Serializable]
 public class Test {
     /// <summary>
     /// Defaults are 5 and white until overwritten.

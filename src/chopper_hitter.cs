@@ -30,7 +30,7 @@ public class chopper_hitter : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	    // While the golden bullet is active, this soldier slows to 0.2 animation speed and stops
-	    // moving.
+	    // moving; a soldier still on his way gets both speeds back afterwards.
 	    if(golden_bullet_mover.is_golden_bullet){
 			if(anim!=null){
 				anim.speed = 0.2f;
@@ -41,6 +41,8 @@ public class chopper_hitter : MonoBehaviour {
 			}
 		}else{
 			if(move_towards_target){
+				anim.speed = 1f;
+				agent.speed = speed;
 				check_target_reached();
 			}
 		}

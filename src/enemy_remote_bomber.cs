@@ -45,7 +45,7 @@ public class enemy_remote_bomber : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// While the golden bullet is active the agent is frozen and the animation slowed; speed is
-		// restored on the next frame movement resumes.
+		// restored on the next frame movement resumes, the animation's on the next normal frame.
 		if(golden_bullet_mover.is_golden_bullet)
 		{
 			if(anim != null)
@@ -58,6 +58,10 @@ public class enemy_remote_bomber : MonoBehaviour {
 			}
 			return;
 			
+		}
+		if(anim != null)
+		{
+			anim.speed = 1.0f;
 		}
 		// A zero next_target counts as "no target yet", so a waypoint placed exactly at the world
 		// origin is never walked to.

@@ -55,6 +55,10 @@ public class humve_bomber : MonoBehaviour {
 			return;
 			
 		}
+		if(anim != null)
+		{
+			anim.speed = 1.0f;
+		}
 		// A target at exactly Vector3.zero is treated as unset and the agent stops there.
 		if(next_target == Vector3.zero || !move_to_next_target)
 		{

@@ -362,7 +362,7 @@ public class level_description : Singleton<level_description> {
         level_failed_subjects [ 12] = "Agent X was killed"; 							//level 12
         level_failed_subjects [ 13] = "You were spotted"; 								//level 13
         level_failed_subjects [ 14] = "The Commander has escaped"; 						//level 14
-        level_failed_subjects [ 15] = "The Commander has escaped"; 						//level 15
+        level_failed_subjects [ 15] = "The train was derailed"; 						//level 15
         level_failed_subjects [ 16] = "The Senator has escaped"; 						//level 16
         level_failed_subjects [ 17] = "The Commander has escaped"; 						//level 17
         level_failed_subjects [ 18] = "The General was killed"; 						//level 18
@@ -373,7 +373,7 @@ public class level_description : Singleton<level_description> {
         level_failed_subjects [ 23] = "We have taken too many casualties!"; 			//level 23
         level_failed_subjects [ 24] = "The weapons cache was destroyed"; 				//level 24
         level_failed_subjects [ 25] = "The General has escaped!"; 						//level 25
-        level_failed_subjects [ 26] = "The Target has escaped!"; 						//level 26
+        level_failed_subjects [ 26] = "The Commander was killed"; 						//level 26
         level_failed_subjects [ 27] = "Agent X was KIA"; 						//level 27
         level_failed_subjects [ 28] = "An officer was killed"; 						//level 28
         level_failed_subjects [ 29] = "Landing pad was destroyed"; 						//level 29

@@ -24,8 +24,7 @@ public class light_controller_in_maze_Level : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// is_hitted makes this run only once, so a soldier adds to enemy_killed a single time through
-	/// this path.
+	/// is_hitted makes this run only once, so a soldier adds to enemy_killed a single time.
 	/// </summary>
 	public void got_hitted()
 	{
@@ -44,13 +43,14 @@ public class light_controller_in_maze_Level : MonoBehaviour {
 	}
     
     /// <summary>
-    /// This path has no is_hitted guard, so every call with is_soldier set adds to enemy_killed
-    /// again. part_no is not read.
+    /// Shares the is_hitted guard with got_hitted, so a soldier adds to enemy_killed once whichever
+    /// path reaches it. part_no is not read.
     /// </summary>
     public void hit(int part_no)
     {
         
-        if(is_soldier==true){
+        if(is_soldier==true && is_hitted==false){
+            is_hitted=true;
             print("is_soldier true");
             game_status.enemy_killed++;
             my_light.SetActive(false);

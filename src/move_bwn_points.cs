@@ -34,7 +34,8 @@ public class move_bwn_points : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-        // While the slow-motion bullet flies, the animation slows and movement halts entirely.
+        // While the slow-motion bullet flies, the animation slows and movement halts entirely;
+        // the animation gets its normal speed back afterwards.
         if (golden_bullet_mover.is_golden_bullet)
         {
             if (anim != null)
@@ -46,6 +47,10 @@ public class move_bwn_points : MonoBehaviour {
                 agent.speed = 0f;
             }
             return;
+        }
+        if (anim != null)
+        {
+            anim.speed = 1f;
         }
 		// A zero next_pos is treated as no target yet.
 		if(next_pos == Vector3.zero){

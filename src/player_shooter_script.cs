@@ -29,7 +29,7 @@ public class player_shooter_script : MonoBehaviour
 	void Update () {
 
 		// Returning early also skips the arrival check, so the bomb cannot go off while the bullet
-		// is in flight.
+		// is in flight. A running shooter gets both speeds back afterwards.
 		if(golden_bullet_mover.is_golden_bullet){
 			if(anim != null){
 				anim.speed = 0.2f;
@@ -43,6 +43,8 @@ public class player_shooter_script : MonoBehaviour
 
 		if (is_running) {
 		
+			anim.speed = 1;
+			agent.speed = speed;
 			float distanceToTarget = Vector3.Distance (target_point, transform.position); 
 		
 			if (distanceToTarget <= 0.4f) {

@@ -27,7 +27,8 @@ public class sucide_bomber:MonoBehaviour{
 	}
 	private void Update (){
 		// While the golden bullet flag is set, this slows the animation and halts the agent every
-		// frame. It returns before the arrival check, so no explosion can start then.
+		// frame. It returns before the arrival check, so no explosion can start then. Afterwards
+		// the animation and a halted agent get their normal speeds back.
 		if(golden_bullet_mover.is_golden_bullet)
 		{
 			if(anim!=null)
@@ -39,6 +40,14 @@ public class sucide_bomber:MonoBehaviour{
 				agent.speed=0.0f;
 			}
 			return;
+		}
+		if(anim!=null)
+		{
+			anim.speed=1.0f;
+		}
+		if(agent.speed==0.0f)
+		{
+			agent.speed=speed;
 		}
 
 

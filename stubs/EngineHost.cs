@@ -71,6 +71,7 @@ namespace UnityEngine
 			QuitRequested = false;
 			TapPoint = null;
 			Input.keys.Clear();
+			Input.held.Clear();
 			Input.axes.Clear();
 			Time.timeScale = 1;
 			Time.time = 0;
@@ -139,6 +140,7 @@ namespace UnityEngine
 		}
 
 		public static void Tap(float x, float y) { TapPoint = new Vector3(x, y, 0); }
+		/// <summary>KEY held during the next frame; calling it before each of several frames holds it on.</summary>
 		public static void Key(KeyCode key) { Input.keys.Add(key); }
 		public static void Axes(float dx, float dy) { Input.axes["Mouse X"] = dx; Input.axes["Mouse Y"] = dy; }
 		public static IReadOnlyList<string> Drawn { get { return GUI.drawn; } }
@@ -285,6 +287,8 @@ namespace UnityEngine
 				pendingOps.Clear();
 			}
 			TapPoint = null;
+			Input.held.Clear();
+			Input.held.UnionWith(Input.keys);
 			Input.keys.Clear();
 			Input.axes.Clear();
 		}

@@ -20,8 +20,11 @@ namespace UnityEngine
 	public static class Input
 	{
 		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		/// <summary>Keys held during the frame before, so a key held on is down on its first frame alone.</summary>
+		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !held.Contains(key); }
 		public static float GetAxis(string axis) { return axes.TryGetValue(axis, out float v) ? v : 0; }
 	}
 

@@ -45,6 +45,7 @@ public class AlarmTests
 		Assert.False(lamp.activeInHierarchy);
 		maze.SendMessage("got_hitted");
 		maze.SendMessage("got_hitted");
+		maze.SendMessage("hit", 10);
 		Assert.False(Play.Shown("MazeGuard"));
 		Assert.Equal(1, game_status.enemy_killed);
 

@@ -21,6 +21,8 @@ public class BomberTests
 			b.destination = Point("Gate", 0, 21).transform;
 			b.bomb_effect = Blast;
 		});
+		GoldenBullet();
+		Assert.Equal(0.25f, bomber.GetComponent<NavMeshAgent>().speed);
 		bomber.SendMessage("player_Shooter");
 		Assert.True(Anim(bomber).GetBool("Run"));
 		EngineHost.Run(1.5f);
@@ -50,6 +52,8 @@ public class BomberTests
 			guard = Level.Soldier("Guard", new Vector3(5, 0, 20));
 			guard.tag = "Enemy";
 		});
+		GoldenBullet();
+		Assert.Equal(1f, Anim(remote).speed);
 		EngineHost.Run(1);
 		Assert.True(Anim(remote).GetBool("LookAround"));
 		Assert.True(heli.activeInHierarchy);
@@ -70,6 +74,8 @@ public class BomberTests
 			idler = Level.Soldier("Idler", new Vector3(5, 0, 20));
 			idler.tag = "Enemy_idle";
 		});
+		GoldenBullet();
+		Assert.Equal(1f, Anim(humvee).speed);
 		EngineHost.Run(2);
 		Assert.True(Ended);
 		Assert.False(idler.GetComponent<Enemy_Damage>().is_ALive);
@@ -102,6 +108,7 @@ public class BomberTests
 		Assert.Equal(4, Blasts());
 		runner.SendMessage("player_Shooter");
 		Assert.True(Anim(runner).GetBool("Run"));
+		GoldenBullet();
 		EngineHost.Run(2);
 		Assert.True(Anim(runner).GetBool("Die"));
 		Assert.True(Ended);
@@ -124,6 +131,7 @@ public class BomberTests
 			heli = Point("Chopper", 0, 40);
 			c.heli = heli;
 		});
+		GoldenBullet();
 		EngineHost.Run(1.2f);
 		Assert.True(Anim(hitter).GetBool("Sitting"));
 		EngineHost.Run(1.2f);
@@ -200,11 +208,20 @@ public class BomberTests
 			runner = Walker("Runner", "Enemy", 0, 20);
 			runner.AddComponent<Enemy_Shoot_After_Run>().hide_pts = Point("Hide", 0, 21).transform;
 		});
+		var ends = GameObject.FindGameObjectWithTag("game_status").AddComponent<EndCount>();
 		runner.SendMessage("Run_After_Shoot");
 		Assert.True(Anim(runner).GetBool("Run"));
 		EngineHost.Run(0.5f);
 		Assert.False(Ended);
 		EngineHost.Run(1);
 		Assert.True(Ended);
+		Assert.Equal(1, ends.count);
+	}
+
+	/// <summary>Counts the game-end messages the game's status object receives.</summary>
+	class EndCount : MonoBehaviour
+	{
+		public int count;
+		void game_end() { count++; }
 	}
 }

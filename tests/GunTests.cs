@@ -142,5 +142,8 @@ public class GunTests
 		EngineHost.Key(KeyCode.Escape);
 		Frames();
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Go.To("MissionSubSelection");
+		for (int i = 0; i < 4; i++) { EngineHost.Key(KeyCode.Escape); Frames(); }
+		Assert.Equal("MissionSelection", Application.loadedLevelName);
 	}
 }

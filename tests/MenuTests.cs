@@ -168,6 +168,9 @@ public class MenuTests
 		Assert.False(Shown("UI Root/QuitPanel"));
 		Click("UI Root", "QuitButtonClicked");
 		Assert.True(Shown("UI Root/QuitPanel"));
+		for (int i = 0; i < 3; i++) { EngineHost.Key(KeyCode.Escape); Frames(); }
+		Assert.False(Shown("UI Root/QuitPanel"));
+		Click("UI Root", "QuitButtonClicked");
 		Click("UI Root", "ShareBtnClicked");
 		Assert.Equal(1, Find("UI Root").GetComponent<Share>().shared);
 		Click("UI Root/QuitPanel", "YesPressed");

@@ -8,6 +8,7 @@ using static Play;
 public class MissionTests
 {
 	static string TextureOf(string path) { return Find(path).GetComponent<UITexture>().mainTexture.name; }
+	static int SecondsAgo(int seconds) { return (int)Math.Round((DateTime.UtcNow - new DateTime(1970, 1, 1, 8, 0, 0, DateTimeKind.Utc)).TotalSeconds) - seconds; }
 	static int Slots() { return EngineHost.Objects.Count(g => g.name.StartsWith("Energy_") && g.name.Length == 8 && g.activeInHierarchy); }
 
 	[Fact]
@@ -58,6 +59,14 @@ public class MissionTests
 		Click("Level_17", "LevelClicked");
 		Assert.Equal("250", Text("RewardCoins1"));
 		Assert.True(Shown("Level_17_pressed"));
+
+		PlayerPrefs.SetInt("TotalMissionsUnlocked", 3);
+		PlayerPrefs.SetInt("unlockedLevelsOfMission3", 3);
+		Go.ToLevels(3);
+		Click("Level_32", "LevelClicked");
+		Assert.Equal("250", Text("RewardCoins1"));
+		Click("Level_33", "LevelClicked");
+		Assert.Equal("2600", Text("RewardCoins1"));
 	}
 
 	[Fact]
@@ -86,7 +95,7 @@ public class MissionTests
 		Assert.Equal(3, Slots());
 		PlayerPrefs.SetInt("Energy", 0);
 		PlayerPrefs.SetInt("Jems", 15);
-		PlayerPrefs.SetInt("InitialTimeInSeconds", (int)Math.Round((DateTime.UtcNow - new DateTime(1970, 1, 1, 8, 0, 0, DateTimeKind.Utc)).TotalSeconds) - 5);
+		PlayerPrefs.SetInt("InitialTimeInSeconds", SecondsAgo(5));
 		Go.ToLevels();
 		Assert.Equal(0, Slots());
 		Assert.Matches("^09:5[0-9]$", Text("EnergyTimerLbl"));
@@ -120,9 +129,19 @@ public class MissionTests
 		Assert.Equal(8, EnergyHandler.GetEnergy());
 
 		PlayerPrefs.SetInt("Energy", 5);
-		PlayerPrefs.SetInt("InitialTimeInSeconds", (int)Math.Round((DateTime.UtcNow - new DateTime(1970, 1, 1, 8, 0, 0, DateTimeKind.Utc)).TotalSeconds) - 25 * 60);
+		PlayerPrefs.SetInt("InitialTimeInSeconds", SecondsAgo(25 * 60));
 		Go.To("MainMenu");
 		Assert.Equal(7, Int("Energy"));
 		Assert.Equal(7, Slots());
+
+		PlayerPrefs.SetInt("Energy", 0);
+		PlayerPrefs.SetInt("InitialTimeInSeconds", SecondsAgo(25 * 60));
+		Go.To("MainMenu");
+		Frames();
+		Assert.Equal(1, Int("Energy"));
+		Assert.Equal(1, Slots());
+		Assert.False(Shown("EnergyTimerLbl"));
+		EngineHost.Run(11);
+		NoErrors();
 	}
 }

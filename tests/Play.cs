@@ -89,6 +89,16 @@ public static class Stage
 		return go;
 	}
 
+	/// <summary>A golden bullet flown two units to no one, run until it is gone and a frame more: slow motion starts and ends.</summary>
+	public static void GoldenBullet()
+	{
+		GameObject bullet = null;
+		Spawn(() => { bullet = Point("GoldenBullet", 0, 60); bullet.AddComponent<golden_bullet_mover>().target_point = new Vector3(0, 0, 62); });
+		Assert.True(golden_bullet_mover.is_golden_bullet);
+		while (bullet) Play.Frames();
+		Play.Frames();
+	}
+
 	public static bool Ended { get { return ingame_gui.is_game_end; } }
 	public static Animator Anim(GameObject go) { return go.GetComponent<Animator>(); }
 }

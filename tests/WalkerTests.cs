@@ -31,6 +31,8 @@ public class WalkerTests
 		EngineHost.Run(3.2f);
 		Assert.True(Vector3.Distance(new Vector3(0, 0, 20), guard.transform.position) <= 0.1f);
 		Assert.Equal(0f, Anim(guard).GetFloat("Speed"));
+		GoldenBullet();
+		Assert.Equal(1f, Anim(guard).speed);
 	}
 
 	[Fact]
@@ -61,6 +63,8 @@ public class WalkerTests
 		Assert.True(reinforcement.activeInHierarchy);
 		Assert.True(Vector3.Distance(new Vector3(0, 0, 22), walker.transform.position) <= 0.21f);
 		Assert.False(Ended);
+		GoldenBullet();
+		Assert.Equal(1f, Anim(walker).speed);
 		EngineHost.Run(1);
 		Assert.True(Vector3.Distance(new Vector3(0, 0, 22), walker.transform.position) <= 0.21f);
 		EngineHost.Run(3);
@@ -174,6 +178,8 @@ public class WalkerTests
 			var s = bomber.AddComponent<player_shooter_script>();
 			s.bomb_effect = b.bomb_effect;
 		});
+		GoldenBullet();
+		Assert.Equal(1f, Anim(bomber).speed);
 		EngineHost.Run(2);
 		Assert.True(Ended);
 		Assert.False(Play.Find("Soldier_2").GetComponent<Enemy_Damage>().is_ALive);
@@ -201,6 +207,8 @@ public class WalkerTests
 		Assert.Equal(2, points[1].GetComponent<Enemy_Properties>().speed_value);
 		EngineHost.Run(0.6f);
 		Assert.Equal(3.5f, civilian.GetComponent<NavMeshAgent>().speed, 3);
+		GoldenBullet();
+		Assert.Equal(1f, Anim(civilian).speed);
 		EngineHost.Run(2);
 		Assert.True(Vector3.Distance(new Vector3(2, 0, 32), civilian.transform.position) <= 0.11f);
 	}
