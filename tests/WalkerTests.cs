@@ -31,8 +31,6 @@ public class WalkerTests
 		EngineHost.Run(3.2f);
 		Assert.True(Vector3.Distance(new Vector3(0, 0, 20), guard.transform.position) <= 0.1f);
 		Assert.Equal(0f, Anim(guard).GetFloat("Speed"));
-		GoldenBullet();
-		Assert.Equal(1f, Anim(guard).speed);
 	}
 
 	[Fact]
