@@ -36,7 +36,7 @@ while (!EngineHost.QuitRequested && (line = Console.ReadLine()) != null)
 		case "tap": EngineHost.Tap(float.Parse(words[1]), float.Parse(words[2])); EngineHost.Frame(); break;
 		case "key":
 			// key KEYCODE [FRAMES]: held during the next frame, or that many frames.
-			for (int i = 0; i < (words.Length > 2 ? int.Parse(words[2]) : 1); i++) { EngineHost.Key(Enum.Parse<KeyCode>(words[1])); EngineHost.Frame(); }
+			EngineHost.Hold(Enum.Parse<KeyCode>(words[1]), words.Length > 2 ? int.Parse(words[2]) : 1);
 			break;
 		case "aim": EngineHost.Axes(float.Parse(words[1]), float.Parse(words[2])); EngineHost.Frame(); break;
 		case "wait": EngineHost.Run(float.Parse(words[1])); break;

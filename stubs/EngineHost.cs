@@ -140,8 +140,9 @@ namespace UnityEngine
 		}
 
 		public static void Tap(float x, float y) { TapPoint = new Vector3(x, y, 0); }
-		/// <summary>KEY held during the next frame; calling it before each of several frames holds it on.</summary>
 		public static void Key(KeyCode key) { Input.keys.Add(key); }
+		/// <summary>KEY held on through that many frames, which are run.</summary>
+		public static void Hold(KeyCode key, int frames) { for (int i = 0; i < frames; i++) { Key(key); Frame(); } }
 		public static void Axes(float dx, float dy) { Input.axes["Mouse X"] = dx; Input.axes["Mouse Y"] = dy; }
 		public static IReadOnlyList<string> Drawn { get { return GUI.drawn; } }
 		public static IEnumerable<GameObject> Objects { get { return Scene.Where(g => !g.destroyed); } }

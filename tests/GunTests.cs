@@ -143,7 +143,7 @@ public class GunTests
 		Frames();
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Go.To("MissionSubSelection");
-		for (int i = 0; i < 4; i++) { EngineHost.Key(KeyCode.Escape); Frames(); }
+		EngineHost.Hold(KeyCode.Escape, 4);
 		Assert.Equal("MissionSelection", Application.loadedLevelName);
 	}
 }

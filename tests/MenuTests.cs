@@ -168,7 +168,7 @@ public class MenuTests
 		Assert.False(Shown("UI Root/QuitPanel"));
 		Click("UI Root", "QuitButtonClicked");
 		Assert.True(Shown("UI Root/QuitPanel"));
-		for (int i = 0; i < 3; i++) { EngineHost.Key(KeyCode.Escape); Frames(); }
+		EngineHost.Hold(KeyCode.Escape, 3);
 		Assert.False(Shown("UI Root/QuitPanel"));
 		Click("UI Root", "QuitButtonClicked");
 		Click("UI Root", "ShareBtnClicked");
