@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Stage;
 
-/// <summary>Jobs 33-34: alarms and triggers, and the small level scripts.</summary>
+/// <summary>Alarms and triggers, and the small level scripts.</summary>
 public class AlarmTests
 {
 	/// <summary>An enemy that records being alerted, as the alert's receivers do.</summary>

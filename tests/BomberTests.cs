@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Stage;
 
-/// <summary>Jobs 31-32: bombers, air and special enemies.</summary>
+/// <summary>Bombers, air and special enemies.</summary>
 public class BomberTests
 {
 	static GameObject Blast { get { return EngineHost.FindAsset("Effects/Explosion") ?? EngineHost.RegisterAsset("Effects/Explosion", () => Build.Obj("Explosion")); } }

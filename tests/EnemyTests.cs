@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Stage;
 
-/// <summary>Jobs 28-29: alerted enemies (EnemyController), enemy damage and death (Enemy_Damage, ontrigger).</summary>
+/// <summary>Alerted enemies (EnemyController), enemy damage and death (Enemy_Damage, ontrigger).</summary>
 public class EnemyTests
 {
 	static EnemyController Rifleman(GameObject go, EnemyController.EnemyType type, params GameObject[] covers)

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 10-16: gun selection, the arsenal, buying, upgrades, recommendations and navigation.</summary>
+/// <summary>Gun selection, the arsenal, buying, upgrades, recommendations and navigation.</summary>
 public class GunTests
 {
 	static int Width(string path) { return Find(path).GetComponent<UISprite>().width; }

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 21-27: the briefing, shooting, pause, winning, losing, the in-level refill and the HUD helpers.</summary>
+/// <summary>The briefing, shooting, pause, winning, losing, the in-level refill and the HUD helpers.</summary>
 public class LevelTests
 {
 	/// <summary>Turns the level camera to a soldier's head (1.7 up) and fires.</summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 1-7: the main menu, the debug level picker, the wallet, the store, purchases and the quit panel.</summary>
+/// <summary>The main menu, the debug level picker, the wallet, the store, purchases and the quit panel.</summary>
 public class MenuTests
 {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 17-20: mission selection, level selection, starting a level and energy.</summary>
+/// <summary>Mission selection, level selection, starting a level and energy.</summary>
 public class MissionTests
 {
 	static string TextureOf(string path) { return Find(path).GetComponent<UITexture>().mainTexture.name; }

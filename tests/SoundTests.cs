@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>Jobs 8-9: the settings panel and the sounds that follow it.</summary>
+/// <summary>The settings panel and the sounds that follow it.</summary>
 public class SoundTests
 {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Stage;
 
-/// <summary>Job 30: patrols and scripted walkers.</summary>
+/// <summary>Patrols and scripted walkers.</summary>
 public class WalkerTests
 {
 	static Transform[] Points(params float[] xz)
