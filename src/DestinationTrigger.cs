@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GooglePlayGames;
 public class DestinationTrigger : MonoBehaviour
 {
 	public ActivityEnemy enemy;

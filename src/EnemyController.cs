@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System;
-
-using System.Linq.Expressions;
 
 /// <summary>
 /// Drives an enemy's reaction once alerted: shooting in place, running to the nearest hide point,

@@ -1,5 +1,5 @@
 // Stand-ins for the phone services the game talks to: billing (OpenIAB), analytics (Google Analytics),
-// the ads-and-achievements manager, the share sheet and sign-in (GooglePlayGames). None reaches a server.
+// the ads-and-achievements manager, and the share sheet. None reaches a server.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -63,10 +63,4 @@ public class Share : MonoBehaviour
 {
 	public int shared;
 	public void share_calling() { shared++; Console.WriteLine("share sheet opened"); }
-}
-
-namespace GooglePlayGames
-{
-	/// <summary>Sign-in stand-in: the game only names this namespace; there is no one to sign in to.</summary>
-	public static class PlayGamesPlatform {}
 }
