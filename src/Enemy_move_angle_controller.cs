@@ -16,7 +16,7 @@ public class Enemy_move_angle_controller : MonoBehaviour {
 	bool is_send_for_fire;
 	// Use this for initialization
 	void Start () {
-		 my_damage  = gameObject.GetComponent<Enemy_Damage>() as Enemy_Damage;
+		 my_damage  = gameObject.GetComponent<Enemy_Damage>();
 		 // With the default of 90, the alarm window is 80 to 100 degrees of yaw.
 		 min_thrreshold = alaram_angle -10;
 		 max_thrreshold = alaram_angle +10;
@@ -59,7 +59,7 @@ public class Enemy_move_angle_controller : MonoBehaviour {
 	{
 		foreach(GameObject enemies in enemies_arr)
 		{
-		   Enemy_Damage damage= enemies.GetComponent<Enemy_Damage>() as Enemy_Damage;
+		   Enemy_Damage damage= enemies.GetComponent<Enemy_Damage>();
 		   if(damage.is_ALive)
 		   {
 		     print("chack_sequence");

@@ -12,7 +12,7 @@ public class killer_Hostage_shoot : MonoBehaviour {
 	void Start () {
 		if(GetComponent<Animator>() != null)
 		{
-		   anim = GetComponent<Animator>() as Animator;
+		   anim = GetComponent<Animator>();
 		}
 		
 		// The method name says twenty, but the delay is 15 seconds.
@@ -31,7 +31,7 @@ public class killer_Hostage_shoot : MonoBehaviour {
 	void player_Shooter()
 	{
 	  if(is_return_enemt_shhoter){
-		  (victum.GetComponent<EnemyController>() as EnemyController).is_player_shooter = false; 
+		  victum.GetComponent<EnemyController>().is_player_shooter = false; 
 		  victum.SendMessage("player_Shooter",SendMessageOptions.DontRequireReceiver);
 	  }else{
 		  print("hostage_player_shooter");

@@ -21,7 +21,7 @@ public class ontrigger : MonoBehaviour {
 		   GameObject.FindGameObjectWithTag("ingamegui").GetComponent<ingame_gui>().inc_head_shot_coins();
 		}
 		// Hitting an ally ends the game after 2 seconds.
-		if((transform.root.GetComponent<Enemy_Damage>() as Enemy_Damage).is_ally== true){
+		if(transform.root.GetComponent<Enemy_Damage>().is_ally== true){
 			Invoke("calling_gameover",2f);
 		}
 	}
