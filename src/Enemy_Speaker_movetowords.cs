@@ -85,7 +85,7 @@ public class Enemy_Speaker_movetowords : MonoBehaviour {
       print ("speed");
     }
 
-    if ((target_pts.Length) > 0) {
+    if (target_pts.Length > 0) {
       set_next_target ();
     }
 
@@ -121,7 +121,7 @@ public class Enemy_Speaker_movetowords : MonoBehaviour {
       return;
     }
 
-    if ((move_to_next_target)) {
+    if (move_to_next_target) {
       agent.speed = speed;
       float dist = Vector3.Distance (transform.position, next_target);
       // Within 0.2 units counts as arrived.
@@ -132,7 +132,7 @@ public class Enemy_Speaker_movetowords : MonoBehaviour {
           agent.ResetPath ();
           agent.Stop (true);
           if (anim != null) {
-            if ((gameObject.CompareTag ("target1") || is_dancing_enemy)) {
+            if (gameObject.CompareTag ("target1") || is_dancing_enemy) {
               print ("target1 stop cover true");
               anim.SetBool ("Cover", true);
               anim.SetBool ("Run", false);
@@ -145,7 +145,7 @@ public class Enemy_Speaker_movetowords : MonoBehaviour {
 
           // At the second-to-last waypoint the commander looks around, then talks 1.5 s later.
           // Both flags are cleared when it moves on.
-          if ((current_target_no == ((target_pts.Length) - (2))) && is_commander) {
+          if ((current_target_no == target_pts.Length - 2) && is_commander) {
             if (anim != null) {
               anim.SetBool ("LookAround", true);
               Invoke ("play_talking_anim", 1.5f);
@@ -207,7 +207,7 @@ public class Enemy_Speaker_movetowords : MonoBehaviour {
 
   public void set_next_target () {
     if (anim != null) {
-      if ((gameObject.CompareTag ("target1") || is_dancing_enemy)) {
+      if (gameObject.CompareTag ("target1") || is_dancing_enemy) {
         anim.SetBool ("Cover", false);
         anim.SetBool ("Run", true);
       }

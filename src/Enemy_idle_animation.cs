@@ -62,10 +62,10 @@ public class Enemy_idle_animation : MonoBehaviour {
   public void start_at_next_target () {
     if (agent != null) {
       agent.enabled = true;
-      if ((targets.Length) > 0) {
+      if (targets.Length > 0) {
         // The integer upper bound is exclusive, so any index 0..Length-1 can come up, including
         // the previous point.
-        int rand = Random.Range (0, (targets.Length));
+        int rand = Random.Range (0, targets.Length);
 
         agent.SetDestination (
                    targets [rand].position);

@@ -64,7 +64,7 @@ public class KnifeAtcker : MonoBehaviour {
       }
     }
 
-    if ((target_pts.Length) > 0) {
+    if (target_pts.Length > 0) {
       set_next_target ();
     }
 
@@ -99,7 +99,7 @@ public class KnifeAtcker : MonoBehaviour {
       return;
     }
 
-    if ((move_to_next_target)) {
+    if (move_to_next_target) {
       agent.speed = speed;
       float dist = Vector3.Distance (transform.position, next_target);
       // Within 0.2 units counts as arrived.
@@ -111,7 +111,7 @@ public class KnifeAtcker : MonoBehaviour {
           if (anim != null) {
             // Every branch except cover stops the walk animation, and the knife branch also clears
             // Run.
-            if ((gameObject.CompareTag ("target1") && !should_not_run)) {
+            if (gameObject.CompareTag ("target1") && !should_not_run) {
               print ("target1 stop cover true");
               anim.SetBool ("Cover", true);
               anim.SetBool ("Run", false);
@@ -136,7 +136,7 @@ public class KnifeAtcker : MonoBehaviour {
           }
 
           // At the second-to-last waypoint the knife appears before the final approach.
-          if ((current_target_no == ((target_pts.Length) - (2)))) {
+          if (current_target_no == target_pts.Length - 2) {
             if (isBombLevel && anim != null) {
               anim.SetBool ("LookAround", true);
             }
@@ -228,7 +228,7 @@ public class KnifeAtcker : MonoBehaviour {
       else {
         // The leg to the last waypoint is run at 0.65 unless should_not_run or pistol is set.
         // speed keeps 0.65 from then on.
-        if (((current_target_no == ((target_pts.Length) - (1))) && !should_not_run) && pistol == null) {
+        if (current_target_no == target_pts.Length - 1 && !should_not_run && pistol == null) {
           anim.SetFloat ("Speed", 1.0f);
           anim.SetBool ("Run", true);
           speed = 0.65f;
