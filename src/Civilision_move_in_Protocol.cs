@@ -88,11 +88,11 @@ public class Civilision_move_in_Protocol : MonoBehaviour
 			} else {
 			
 			
-				Enemy_Properties propertis_script = target_pts [current_index_no].GetComponent <Enemy_Properties >();
+				Enemy_Properties properties_script = target_pts [current_index_no].GetComponent <Enemy_Properties >();
 
-				agent.speed = propertis_script.speed_value;
+				agent.speed = properties_script.speed_value;
 
-				agent.SetDestination(propertis_script.current_destination_value);
+				agent.SetDestination(properties_script.current_destination_value);
 
 		}
 	}
@@ -124,14 +124,14 @@ public class Civilision_move_in_Protocol : MonoBehaviour
 					agent = GetComponent<NavMeshAgent> ();
 			}
 				
-			Enemy_Properties propertis_script = target_pts[current_index_no].GetComponent <Enemy_Properties >();
-			current_required_transform = propertis_script.child.transform;
+			Enemy_Properties properties_script = target_pts[current_index_no].GetComponent <Enemy_Properties >();
+			current_required_transform = properties_script.child.transform;
 
 			moving_along_dynamic = true;
-			print("propertis_script.speed_value : " +propertis_script.speed_value);
+			print("properties_script.speed_value : " +properties_script.speed_value);
 			// Catching up to the child point runs at 1.75 times the slot speed, for example 0.25
 			// becomes 0.4375.
-			agent.speed = propertis_script.speed_value * 1.75f;
+			agent.speed = properties_script.speed_value * 1.75f;
 			
 			agent.SetDestination(current_required_transform.position);
 
@@ -140,9 +140,9 @@ public void Enemy_dead ()
 	{
 		// Every object tagged Enemy must have a player_Shooter receiver, because SendMessage here
 		// requires one.
-		GameObject[] all_enemyis = GameObject.FindGameObjectsWithTag ("Enemy");
+		GameObject[] all_enemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		
-		foreach (GameObject go in all_enemyis) {
+		foreach (GameObject go in all_enemies) {
 			
 			go.SendMessage ("player_Shooter");
 			

@@ -162,8 +162,8 @@ public class ConfirmationController : MonoBehaviour {
         {
             PlayerPrefs.SetInt("ach_" + gunindex, 1);
             PlayerPrefs.SetInt("ach_unlocked_" + gunindex, 1);
-            GameObject game_status = GameObject.FindGameObjectWithTag("ads_manager");
-           game_status.SendMessage("unlock_ach",gunindex);
+            GameObject ads_manager_script = GameObject.FindGameObjectWithTag("ads_manager");
+           ads_manager_script.SendMessage("unlock_ach",gunindex);
         }
     }
 

@@ -199,9 +199,9 @@ public class EnemyController : MonoBehaviour
 
 				// A MoveEnemy reaching its point ends the game, so a game_status object must
 				// exist.
-				GameObject gley = GameObject.FindGameObjectWithTag ("game_status");
+				GameObject game_status = GameObject.FindGameObjectWithTag ("game_status");
 
-				gley.SendMessage ("game_end");
+				game_status.SendMessage ("game_end");
 			
 			if (agent.hasPath) {
 				agent.ResetPath ();
@@ -439,8 +439,8 @@ if (num == 2) {
 					}
 					shoot_count++;
 				if (shoot_count >= fire_lose_count && shooting_target.CompareTag(gameover_target)) {
-							GameObject gley = GameObject.FindGameObjectWithTag ("game_status");
-							gley.SendMessage ("game_end");
+							GameObject game_status = GameObject.FindGameObjectWithTag ("game_status");
+							game_status.SendMessage ("game_end");
 				}
 					
 				}

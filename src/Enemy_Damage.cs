@@ -321,9 +321,9 @@ public class Enemy_Damage : MonoBehaviour
 	
 	public void send_msg_to_all ()
 	{
-		GameObject[] all_enemyis = GameObject.FindGameObjectsWithTag ("Enemy");
+		GameObject[] all_enemies = GameObject.FindGameObjectsWithTag ("Enemy");
 		
-		foreach (GameObject go in all_enemyis) {
+		foreach (GameObject go in all_enemies) {
 			
 			go.SendMessage ("make_soldier_target", SendMessageOptions.DontRequireReceiver);
 			

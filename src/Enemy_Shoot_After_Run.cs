@@ -75,9 +75,9 @@ public class Enemy_Shoot_After_Run : MonoBehaviour {
 	private void calling_gameover ()
 	{
 		
-		GameObject gley = GameObject.FindGameObjectWithTag ("game_status");
+		GameObject game_status = GameObject.FindGameObjectWithTag ("game_status");
 		
-		gley.SendMessage ("game_end");
+		game_status.SendMessage ("game_end");
 	}
 	
 	

@@ -9,7 +9,7 @@ public class Enemy_move_angle_controller : MonoBehaviour {
 	Enemy_Damage my_damage;
 
 	public float alaram_angle = 90;
-	private float min_thrreshold , max_thrreshold  ;
+	private float min_threshold , max_threshold  ;
 	public Enemy_Damage[] ref_enemies;
 
 	
@@ -18,8 +18,8 @@ public class Enemy_move_angle_controller : MonoBehaviour {
 	void Start () {
 		 my_damage  = gameObject.GetComponent<Enemy_Damage>();
 		 // With the default of 90, the alarm window is 80 to 100 degrees of yaw.
-		 min_thrreshold = alaram_angle -10;
-		 max_thrreshold = alaram_angle +10;
+		 min_threshold = alaram_angle -10;
+		 max_threshold = alaram_angle +10;
 		 
 	}
 	
@@ -42,8 +42,8 @@ public class Enemy_move_angle_controller : MonoBehaviour {
 		   if(enemy_dam.is_ALive==false){
 		     // eulerAngles.y is in the range 0 to 360, so a window that wraps around 0 never
 		     // matches.
-		     if(transform.eulerAngles.y >= min_thrreshold){
-		       if(transform.eulerAngles.y <= max_thrreshold){
+		     if(transform.eulerAngles.y >= min_threshold){
+		       if(transform.eulerAngles.y <= max_threshold){
 			   	   // is_send_for_fire makes sure the alert is sent only once.
 			   	   if(is_send_for_fire==false){
 				      is_send_for_fire = true;
@@ -57,9 +57,9 @@ public class Enemy_move_angle_controller : MonoBehaviour {
 	
 	public void Check_sequence()
 	{
-		foreach(GameObject enemies in enemies_arr)
+		foreach(GameObject enemy in enemies_arr)
 		{
-		   Enemy_Damage damage= enemies.GetComponent<Enemy_Damage>();
+		   Enemy_Damage damage= enemy.GetComponent<Enemy_Damage>();
 		   if(damage.is_ALive)
 		   {
 		     print("chack_sequence");
@@ -69,19 +69,19 @@ public class Enemy_move_angle_controller : MonoBehaviour {
 	}
 	public void send_msg()
 	{
-		GameObject[] civalian = GameObject.FindGameObjectsWithTag("soldier");
+		GameObject[] civilians = GameObject.FindGameObjectsWithTag("soldier");
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
-		 foreach(GameObject man in enemies){
+		 foreach(GameObject enemy in enemies){
 		   // The object named RayAlert is excluded from the alert.
-		   if(man.name!="RayAlert"){
-		     man.SendMessage("player_Shooter",SendMessageOptions.DontRequireReceiver);
+		   if(enemy.name!="RayAlert"){
+		     enemy.SendMessage("player_Shooter",SendMessageOptions.DontRequireReceiver);
 		   }
 		}
-            foreach (GameObject ci in civalian)
+            foreach (GameObject civilian in civilians)
             {
-                if (ci.activeInHierarchy)
+                if (civilian.activeInHierarchy)
                 {
-                    ci.SendMessage("player_Shooter", SendMessageOptions.DontRequireReceiver);
+                    civilian.SendMessage("player_Shooter", SendMessageOptions.DontRequireReceiver);
                 }
             }
 	}

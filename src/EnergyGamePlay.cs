@@ -59,10 +59,10 @@ public class EnergyGamePlay : MonoBehaviour {
     // A missing key defaults to 0, so elapsed time is very large and the first check refills at
     // once.
     int initialTimeInSeconds = PlayerPrefs.GetInt ("InitialTimeInSeconds", 0);
-    int timenowinsedonds = Convert.ToInt32 (TimeInSeconds ());
+    int timeNowInSeconds = Convert.ToInt32 (TimeInSeconds ());
 
     // Convert.ToInt32 rounds the seconds to the nearest whole number.
-    int intervalOftime = timenowinsedonds - initialTimeInSeconds;
+    int intervalOftime = timeNowInSeconds - initialTimeInSeconds;
 
     // Remaining = total minus elapsed. With a total of 300 and 125 elapsed, 175 seconds remain.
     int totalTimeIntervalinSeconds = EnergyHandler.TotalTimeInSecond - intervalOftime;

@@ -16,13 +16,13 @@ public class GameAcomplishedDescription : MonoBehaviour {
 	/// <summary>
 	/// Parameters map in order to subject, reward, head shots and total labels.
 	/// </summary>
-	public void setInitialData(string s,string r,string h,string t)
+	public void setInitialData(string subjectText,string rewardText,string headShotsText,string totalText)
 	{
-		subject.text = s;
-        reward.text = r;
-		head_shots.text = h;
+		subject.text = subjectText;
+        reward.text = rewardText;
+		head_shots.text = headShotsText;
 		
-        total.text = t;
+        total.text = totalText;
 	}
 
 

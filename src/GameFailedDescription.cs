@@ -11,10 +11,10 @@ public class GameFailedDescription : MonoBehaviour {
 	/// <summary>
 	/// Sets the failure screen's subject and description labels.
 	/// </summary>
-	public void setInitialData(string s,string d)
+	public void setInitialData(string subjectText,string descriptionText)
 	{
-		subject.text = s;
-		descrip.text = d;
+		subject.text = subjectText;
+		descrip.text = descriptionText;
 	}
 
 }

@@ -13,10 +13,10 @@ void Start ()
 	/// <summary>
 	/// Sets the pause screen's subject and description labels.
 	/// </summary>
-	public void setInitialData(string s,string d)
+	public void setInitialData(string subjectText,string descriptionText)
 	{
-		subject.text = s;
-		descrip.text = d;
+		subject.text = subjectText;
+		descrip.text = descriptionText;
 	}
 	
 	

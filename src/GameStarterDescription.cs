@@ -14,11 +14,11 @@ void Start ()
 	/// <summary>
 	/// Fills the briefing heading, subject and description labels in that order.
 	/// </summary>
-	public void setInitialData(string h,string s,string d)
+	public void setInitialData(string headingText,string subjectText,string descriptionText)
 	{
-		heading.text = h;
-		subject.text = s;
-		descrip.text = d;
+		heading.text = headingText;
+		subject.text = subjectText;
+		descrip.text = descriptionText;
 	}
 	
 	

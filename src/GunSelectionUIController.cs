@@ -244,12 +244,12 @@ public class GunSelectionUIController : MonoBehaviour {
 		int current_gun_index = Singleton<WeaponsController>.Instance.GetGunIndex();
 		int current_gun_zoom = Singleton<WeaponsController>.Instance.GetGunModel().GetGunZoom();
 		int current_gun_clipSize = Singleton<WeaponsController>.Instance.GetGunModel().GetGunClipSize();
-		int current_gun_stablit = Singleton<WeaponsController>.Instance.GetGunModel().GetGunStability();
+		int current_gun_stability = Singleton<WeaponsController>.Instance.GetGunModel().GetGunStability();
 
 		if(current_gun_zoom < desc_model.zoom_recommended){
 			upgrades_highlighter [1].SetActive(true);
 		}
-		else if(current_gun_stablit < desc_model.stability_recommended){
+		else if(current_gun_stability < desc_model.stability_recommended){
 			upgrades_highlighter [2].SetActive(true);
 		}
 		else if(current_gun_clipSize < desc_model.clipsize_recommended){

@@ -109,39 +109,39 @@ public class LevelClick : MonoBehaviour
 	
 	public void LevelClicked()
 	{
-		string[] SelecetdLevel =  LevelNumber.Split('_');
+		string[] SelectedLevel =  LevelNumber.Split('_');
 		// Stores the full object name, e.g. "Level_17", not just the number.
 		PlayerPrefs.SetString("CurrentLevelClicked",LevelNumber);
-		Singleton<MissionController>.Instance.selectedLevel = System.Convert.ToInt32(SelecetdLevel[1]);
+		Singleton<MissionController>.Instance.selectedLevel = System.Convert.ToInt32(SelectedLevel[1]);
 
 		AssignLevelDescription();
 
 		if (Singleton<MissionController>.Instance.selectedMission == 1) 
 		{
 			levelUIControllerInstance.DisableAllPressedImg();
-			int x = Singleton<MissionController>.Instance.selectedLevel;
-			x--;
-			levelUIControllerInstance.LevelBtnPressedArray[x].gameObject.SetActive(true);
+			int levelIndex = Singleton<MissionController>.Instance.selectedLevel;
+			levelIndex--;
+			levelUIControllerInstance.LevelBtnPressedArray[levelIndex].gameObject.SetActive(true);
 			// Only mission 1 compares the current gun with the level's recommendations.
 			CheckRecommendations();
 		}
 		else if (Singleton<MissionController>.Instance.selectedMission == 2)
 		{
 			levelUIControllerInstance.DisableAllPressedImg();
-			int x = Singleton<MissionController>.Instance.selectedLevel;
-			x--; 
+			int levelIndex = Singleton<MissionController>.Instance.selectedLevel;
+			levelIndex--; 
 			// Mission 2's buttons start at level 16, so level 17 maps to pressed image 17-1-15 =
 			// 1.
-			levelUIControllerInstance.LevelBtnPressedArray[x-15].gameObject.SetActive(true);
+			levelUIControllerInstance.LevelBtnPressedArray[levelIndex-15].gameObject.SetActive(true);
 		}	
 		else if (Singleton<MissionController>.Instance.selectedMission == 3)
 		{
 			levelUIControllerInstance.DisableAllPressedImg();
-			int x = Singleton<MissionController>.Instance.selectedLevel;
-			x--; 
-			print("level_number: " + x);
+			int levelIndex = Singleton<MissionController>.Instance.selectedLevel;
+			levelIndex--; 
+			print("level_number: " + levelIndex);
 			// Mission 3 starts at level 31, so level 31 maps to pressed image 0.
-			levelUIControllerInstance.LevelBtnPressedArray[x-30].gameObject.SetActive(true);
+			levelUIControllerInstance.LevelBtnPressedArray[levelIndex-30].gameObject.SetActive(true);
 		}
 	}
 	

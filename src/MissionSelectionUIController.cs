@@ -111,11 +111,11 @@ public class MissionSelectionUIController : MonoBehaviour
 	
 	private void CitiesUIsToUnlock()
 	{
-		int totalcitiesToUnloack = Singleton<MissionController>.Instance.GetTotalUnlockedMissions();
-		print("totalcitiesToUnloack: " + totalcitiesToUnloack);
+		int totalCitiesToUnlock = Singleton<MissionController>.Instance.GetTotalUnlockedMissions();
+		print("totalCitiesToUnlock: " + totalCitiesToUnlock);
 		// Only the first N cities get an unlocked texture and an enabled collider. Locked cities
 		// keep whatever the scene set.
-		for(int i = 0 ; i < totalcitiesToUnloack ; i++)
+		for(int i = 0 ; i < totalCitiesToUnlock ; i++)
 		{
 		if(i == 0) {
 			AllCities[i].GetComponent<UITexture>().mainTexture= textures[3] ;

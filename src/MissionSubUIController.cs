@@ -109,7 +109,7 @@ public class MissionSubUIController : MonoBehaviour {
 			
 			string[] temp=name.Split('_');
 			
-			int name1= int.Parse(temp[1]);
+			int levelNumber= int.Parse(temp[1]);
 
 			print (Singleton<MissionController>.Instance.selectedLevel);
 
@@ -137,7 +137,7 @@ public class MissionSubUIController : MonoBehaviour {
 					loading_bg.SetActive(true);
 					city_obj.SetActive(false);
 					Debug.Log ("energy "+EnergyHandler.GetEnergy());
-					StartCoroutine("load_level", name1);
+					StartCoroutine("load_level", levelNumber);
 				}
 			}
 			else if(Singleton<MissionController>.Instance.selectedMission==2)
@@ -156,7 +156,7 @@ public class MissionSubUIController : MonoBehaviour {
 					loading_bg.SetActive(true);
 					city_obj.SetActive(false);
 					Debug.Log ("energy "+EnergyHandler.GetEnergy());
-					StartCoroutine("load_level", name1);
+					StartCoroutine("load_level", levelNumber);
 				}
 			
 			}
@@ -180,7 +180,7 @@ public class MissionSubUIController : MonoBehaviour {
 					loading_bg.SetActive(true);
 					city_obj.SetActive(false);
 					Debug.Log ("energy "+EnergyHandler.GetEnergy());
-					StartCoroutine("load_level", name1);
+					StartCoroutine("load_level", levelNumber);
 				}
 			}
 		}

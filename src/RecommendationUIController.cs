@@ -55,7 +55,7 @@ public class RecommendationUIController : MonoBehaviour {
 		
 		string[] temp=name.Split('_');
 		
-		int name1= int.Parse(temp[1]);
+		int levelNumber= int.Parse(temp[1]);
 
 		print (Singleton<MissionController>.Instance.selectedLevel);
 
@@ -67,7 +67,7 @@ public class RecommendationUIController : MonoBehaviour {
 		energy_Panel.GetComponent<EnergyUI>().UpdateEnergyLevel();
 		Debug.Log ("energy "+EnergyHandler.GetEnergy());
 		
-		StartCoroutine("load_level", name1);
+		StartCoroutine("load_level", levelNumber);
 	}
 	
 	public void UpgradeWeaponButtonClicked()

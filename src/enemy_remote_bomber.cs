@@ -102,8 +102,8 @@ public class enemy_remote_bomber : MonoBehaviour {
 					
 					if(game_ending_power == can_game_end.yes )
 					{
-						GameObject game_ena = GameObject.FindGameObjectWithTag("game_status");
-						game_ena.SendMessage("game_end");
+						GameObject game_status = GameObject.FindGameObjectWithTag("game_status");
+						game_status.SendMessage("game_end");
 					}
 					if(new_prefab != null){
 						// heli must be assigned whenever new_prefab is set; it is hidden once the

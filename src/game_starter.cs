@@ -39,9 +39,9 @@ public GUISkin skin_1;
 
 
 	void Start () {
-		GameStarterDescription gsd=starter.GetComponent<GameStarterDescription>();
+		GameStarterDescription gameStarterDesc=starter.GetComponent<GameStarterDescription>();
 		// Index level_no must exist in all three level_description arrays.
-		gsd.setInitialData(Singleton<level_description>.Instance.level_start_headings[level_no],Singleton<level_description>.Instance.level_start_subjects[level_no],Singleton<level_description>.Instance.level_des_texts[level_no]);
+		gameStarterDesc.setInitialData(Singleton<level_description>.Instance.level_start_headings[level_no],Singleton<level_description>.Instance.level_start_subjects[level_no],Singleton<level_description>.Instance.level_des_texts[level_no]);
 
 		 // Cached here so it can be re-enabled after it is hidden; the lookup finds only active
 		 // objects.

@@ -69,30 +69,30 @@ void Update () {
 						string level_num = Application.loadedLevelName;
 						// Scene names must be numbers, or int.Parse throws.
 						int level = int.Parse(level_num);
-						GameObject[] array_ref;
+						GameObject[] soldiers;
 
-						GameObject[] soldierArray;
+						GameObject[] enemies;
 		
 						// Level 9 wakes special_9 objects instead of soldiers.
 						if(level== 9)
 						{
-								array_ref = GameObject.FindGameObjectsWithTag("special_9");
-								soldierArray =  GameObject.FindGameObjectsWithTag("Enemy");
+								soldiers = GameObject.FindGameObjectsWithTag("special_9");
+								enemies =  GameObject.FindGameObjectsWithTag("Enemy");
 						}
 						else
 						{
-								array_ref = GameObject.FindGameObjectsWithTag("soldier");
-								soldierArray =  GameObject.FindGameObjectsWithTag("Enemy");
+								soldiers = GameObject.FindGameObjectsWithTag("soldier");
+								enemies =  GameObject.FindGameObjectsWithTag("Enemy");
 						}
 
-						foreach(GameObject eneta in soldierArray)
+						foreach(GameObject enemy in enemies)
 						{
-								eneta.SendMessage( "make_full_speed_anim",SendMessageOptions.DontRequireReceiver);		
+								enemy.SendMessage( "make_full_speed_anim",SendMessageOptions.DontRequireReceiver);		
 						}
 			
-						foreach(GameObject eneta in array_ref)
+						foreach(GameObject soldier in soldiers)
 						{
-								eneta.SendMessage( "make_full_speed_anim",SendMessageOptions.DontRequireReceiver);			
+								soldier.SendMessage( "make_full_speed_anim",SendMessageOptions.DontRequireReceiver);			
 						}
 
 						// DontRequireReceiver lets targets without a hit method take the shot

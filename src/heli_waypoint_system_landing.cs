@@ -56,9 +56,9 @@ public class heli_waypoint_system_landing : MonoBehaviour {
 	}
 	private void set_active()
 	{
-		foreach ( GameObject obt in objects_enable)
+		foreach ( GameObject obj in objects_enable)
 		{
-			obt.SetActive(true);
+			obj.SetActive(true);
 		}
 	}
 }

@@ -97,8 +97,8 @@ public class humve_bomber : MonoBehaviour {
 					
 					if(game_ending_power == can_game_end.yes )
 					{
-						GameObject game_enda = GameObject.FindGameObjectWithTag("game_status");
-						game_enda.SendMessage("game_end");
+						GameObject game_status = GameObject.FindGameObjectWithTag("game_status");
+						game_status.SendMessage("game_end");
 					}
 					if(new_prefab != null){
 						// heli is required when new_prefab is set; it is replaced by the spawned

@@ -202,12 +202,12 @@ public class ingame_gui : MonoBehaviour {
 				        GUI.DrawTexture(reward_bgR, reward_bg); 
 						// Reward slots start at 1 when there are several rewards; slot 0 is used
 						// only for a single reward.
-						int x = 1;
+						int slot = 1;
 						if(rewarded_coins>0){
 							if(number_of_rewards>1){
-								GUI.Label(reward_texturesR[x], rewarded_coins+ " ", skin.customStyles[3]);
-								GUI.DrawTexture(reward_texturesR[x], reward_textures[0]);
-								x +=1;
+								GUI.Label(reward_texturesR[slot], rewarded_coins+ " ", skin.customStyles[3]);
+								GUI.DrawTexture(reward_texturesR[slot], reward_textures[0]);
+								slot +=1;
 							}else{
 							  GUI.Label(reward_texturesR[0], rewarded_coins+ " ", skin.customStyles[3]);
 								GUI.DrawTexture(reward_texturesR[0], reward_textures[0]);
@@ -216,9 +216,9 @@ public class ingame_gui : MonoBehaviour {
 						
 						if(rewarded_jems>0){
 							if(number_of_rewards>1){
-							   GUI.Label(reward_texturesR[x], rewarded_jems+ " ", skin.customStyles[3]);
-							   GUI.DrawTexture(reward_texturesR[x], reward_textures[2]);
-							   x +=1;
+							   GUI.Label(reward_texturesR[slot], rewarded_jems+ " ", skin.customStyles[3]);
+							   GUI.DrawTexture(reward_texturesR[slot], reward_textures[2]);
+							   slot +=1;
 							}else{
 							  GUI.Label(reward_texturesR[0], rewarded_jems+ " ", skin.customStyles[3]);
 							  GUI.DrawTexture(reward_texturesR[0], reward_textures[2]);
@@ -227,8 +227,8 @@ public class ingame_gui : MonoBehaviour {
 						
 						if(rewarded_energy>0){
 						   if(number_of_rewards>1){
-							  GUI.DrawTexture(reward_texturesR[x], reward_textures[1]);  
-							  x +=1;
+							  GUI.DrawTexture(reward_texturesR[slot], reward_textures[1]);  
+							  slot +=1;
 						   }else{
 							 GUI.DrawTexture(reward_texturesR[0], reward_textures[1]); 
 						   }
@@ -323,10 +323,10 @@ public class ingame_gui : MonoBehaviour {
 		 Singleton<MissionController>.Instance.UnLockedNextLevel();
 		 
 		 //**********For Consecutive Level Achievements
-		 int c = PlayerPrefs.GetInt("cons_clear",0);
-		 c +=1;
-		 PlayerPrefs.SetInt("cons_clear",c);
-		 int total_cions	=0;
+		 int cons_clear = PlayerPrefs.GetInt("cons_clear",0);
+		 cons_clear +=1;
+		 PlayerPrefs.SetInt("cons_clear",cons_clear);
+		 int total_coins	=0;
 	     // The fixed table reward is paid only the first time a level of 15 or below is cleared;
 	     // replays and higher levels get 250 to 324 coins.
 	     if(level_no <=15  && level_no >= unlocked_level){
@@ -336,9 +336,9 @@ public class ingame_gui : MonoBehaviour {
 		 else{
 			  game_end_coins = Random.Range(250, 325);
 		 }
-			total_cions = game_end_coins +  head_shot_coins;
-		    Singleton<StoreManager>.Instance.AddCoins(total_cions);
-		    level_end_total_coins =total_cions;
+			total_coins = game_end_coins +  head_shot_coins;
+		    Singleton<StoreManager>.Instance.AddCoins(total_coins);
+		    level_end_total_coins =total_coins;
 			// Random.Range with ints excludes the upper bound, so subjects 1 to 4 are chosen.
 			mission_success_label_text = Singleton<level_description>.Instance.level_success_subjects[Random.Range(1, 5)];
 	  }
@@ -353,10 +353,10 @@ public class ingame_gui : MonoBehaviour {
 			enemy_obj.SendMessage("disable_scripts", SendMessageOptions.DontRequireReceiver);
 		}
 		//**********************CIVALIANS Script
-		GameObject[] civalians= GameObject.FindGameObjectsWithTag("soldier");
-		foreach(GameObject civalian_obj in civalians)
+		GameObject[] civilians= GameObject.FindGameObjectsWithTag("soldier");
+		foreach(GameObject civilian_obj in civilians)
 		{
-		   civalian_obj.SendMessage("disable_scripts", SendMessageOptions.DontRequireReceiver);
+		   civilian_obj.SendMessage("disable_scripts", SendMessageOptions.DontRequireReceiver);
 		}
 		//****target TARGET-1
 		if(GameObject.FindGameObjectWithTag("target1")!=null){
@@ -422,10 +422,10 @@ public class ingame_gui : MonoBehaviour {
 		if (!game_status_is)
 		{
 		  Camera.main.SendMessage("play_mission_failed_sound"); 
-		  GameObject[] em = GameObject.FindGameObjectsWithTag ("Enemy") ; 
-		   foreach(GameObject ob in em){
-		      if(ob !=null){
-		        ob.SetActive(false) ;
+		  GameObject[] enemies = GameObject.FindGameObjectsWithTag ("Enemy") ; 
+		   foreach(GameObject enemy in enemies){
+		      if(enemy !=null){
+		        enemy.SetActive(false) ;
 			  }
 		   }
 		}else{

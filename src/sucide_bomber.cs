@@ -99,11 +99,11 @@ public class sucide_bomber:MonoBehaviour{
 				enemy.SendMessage("hit",10);
 			}
 		}
-		foreach(GameObject solider in soldiers)
+		foreach(GameObject soldier in soldiers)
 		{
-			if(solider.activeInHierarchy && solider!=this.gameObject)
+			if(soldier.activeInHierarchy && soldier!=this.gameObject)
 			{
-				solider.SendMessage("hit",10,SendMessageOptions.DontRequireReceiver);
+				soldier.SendMessage("hit",10,SendMessageOptions.DontRequireReceiver);
 			}
 		}	
 		anim.SetBool("Die",true);
