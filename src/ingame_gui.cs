@@ -138,7 +138,7 @@ public class ingame_gui : MonoBehaviour {
 		GunsModel guns = Singleton<WeaponsController>.Instance.GetGunModel(); 
 		if(guns!=null)
 		{
-		  current_bullet_number = Singleton<WeaponsController>.Instance.GetGunModel().GetGunClipSize();;
+		  current_bullet_number = guns.GetGunClipSize();
 		}
 		else
 		{
@@ -198,7 +198,7 @@ public class ingame_gui : MonoBehaviour {
 		if(is_game_end){
 			if(show_game_end){
 				   if(should_show_reward){
-						GUI.DrawTexture(new Rect(0,0,1280,800) , black_trans_bg); 
+						GUI.DrawTexture(new Rect(0,0,native_width,native_height) , black_trans_bg); 
 				        GUI.DrawTexture(reward_bgR, reward_bg); 
 						// Reward slots start at 1 when there are several rewards; slot 0 is used
 						// only for a single reward.
@@ -449,7 +449,7 @@ public class ingame_gui : MonoBehaviour {
 		GunsModel guns = Singleton<WeaponsController>.Instance.GetGunModel();
 		if(guns!=null)
 		{
-		  current_bullet_number = Singleton<WeaponsController>.Instance.GetGunModel().GetGunClipSize();;
+		  current_bullet_number = guns.GetGunClipSize();
 		}
 		else
 		{
