@@ -55,7 +55,7 @@ public class EnergyGamePlay : MonoBehaviour {
   }
 
   // Getting totalinterval of time
-  int GetTotalIntervelForEnergyRefill () {
+  int GetTotalIntervalForEnergyRefill () {
     // A missing key defaults to 0, so elapsed time is very large and the first check refills at
     // once.
     int initialTimeInSeconds = PlayerPrefs.GetInt ("InitialTimeInSeconds", 0);
@@ -72,7 +72,7 @@ public class EnergyGamePlay : MonoBehaviour {
 
   // Interval Time in minutes and seconds
   void TimeShowIntoMinutesAndSecond () {
-    int totIntervalTimeInMinuteSec = GetTotalIntervelForEnergyRefill ();
+    int totIntervalTimeInMinuteSec = GetTotalIntervalForEnergyRefill ();
 
     if (totIntervalTimeInMinuteSec >= 0) {
       // get Minutes value
@@ -122,9 +122,9 @@ public class EnergyGamePlay : MonoBehaviour {
   public double TimeInSeconds () {
     // Only differences between values from this method are used, so the fixed reference instant
     // cancels out.
-    DateTime someDate = new DateTime (1970, 1, 1, 8, 0, 0, DateTimeKind.Utc);
+    DateTime epochStart = new DateTime (1970, 1, 1, 8, 0, 0, DateTimeKind.Utc);
 
-    double secondsSinceEpoch = (DateTime.UtcNow - someDate).TotalSeconds;
+    double secondsSinceEpoch = (DateTime.UtcNow - epochStart).TotalSeconds;
 
     return secondsSinceEpoch;
   }

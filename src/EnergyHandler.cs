@@ -9,7 +9,7 @@ public static  class EnergyHandler {
 	/// </summary>
 	public static int TotalTimeInSecond = 10 * 60;//600 sec=10m
 	// Each energy time will take time 10 minutes
-	public static int EachEnergyTimeInMints = 10;
+	public static int EachEnergyTimeInMinutes = 10;
 
 	public static string EnergyRefillPanelTimer = string.Empty;
 

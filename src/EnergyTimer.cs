@@ -27,10 +27,10 @@ public class EnergyTimer : MonoBehaviour {
 			// While time remains, the countdown is drawn and isTimerActive is cleared, so the
 			// periodic refill check in EnergyUI stays idle. A countdown that ran out unseen, while
 			// the app was closed or paused, goes through here once more to set the flag.
-			if(GetTotalIntervelForEnergyRefill() > -1 || !IsEnergyRefillTimerStop){
+			if(GetTotalIntervalForEnergyRefill() > -1 || !IsEnergyRefillTimerStop){
 				EnergyHandler.isTimerActive = false;
 				TimeShowIntoMinutesAndSecond();
-		    }else if(IsEnergyRefillTimerStop && GetTotalIntervelForEnergyRefill() < 0){
+		    }else if(IsEnergyRefillTimerStop && GetTotalIntervalForEnergyRefill() < 0){
 
 						// The start time is reset before the point is granted, so the next
 						// interval counts from now, and EnergyUI's check restarts with it.
@@ -54,22 +54,22 @@ public class EnergyTimer : MonoBehaviour {
 	/// total 600, start 1000 and now 1450 give 150. With no stored start, the base is 0 and the
 	/// result is far below zero.
 	/// </summary>
-	int GetTotalIntervelForEnergyRefill(){
+	int GetTotalIntervalForEnergyRefill(){
 		int preTime = PlayerPrefs.GetInt("InitialTimeInSeconds", 0);
 		int currTime = Convert.ToInt32(TimeInSeconds());
 
 		int DiffTime = currTime - preTime;
 
-		int TotalIntervel = EnergyHandler.TotalTimeInSecond - DiffTime;
+		int TotalInterval = EnergyHandler.TotalTimeInSecond - DiffTime;
 			
 		
 		
-		return TotalIntervel;
+		return TotalInterval;
 	}
 	
 	private void TimeShowIntoMinutesAndSecond(){
 		
-		int remaining = GetTotalIntervelForEnergyRefill();
+		int remaining = GetTotalIntervalForEnergyRefill();
 
 		if(remaining >=0){
 			

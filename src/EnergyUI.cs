@@ -19,7 +19,7 @@ public class EnergyUI : MonoBehaviour {
 	public float CheckTimerToIncreaseEnergy = 10;
 	
 	void Start () {
-		TimeOfEachEnergy = EnergyHandler.EachEnergyTimeInMints;
+		TimeOfEachEnergy = EnergyHandler.EachEnergyTimeInMinutes;
 		InitializeEnergyLevel();
 		CheckIsTimerLblActive ();
 
