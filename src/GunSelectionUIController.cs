@@ -183,8 +183,8 @@ public class GunSelectionUIController : MonoBehaviour {
 
 		if(RecommendationUIController.is_zoom_WarningAlert){
 			for(int i=current_gun_index; i<4; i++){
-				int temp = Singleton<WeaponsController>.Instance.get_max_zoom(i);
-				if (temp >= desc_model.zoom_recommended){
+				int max_zoom = Singleton<WeaponsController>.Instance.get_max_zoom(i);
+				if (max_zoom >= desc_model.zoom_recommended){
 					gun_to_show_highlight = i;
 					break;
 				}
@@ -194,8 +194,8 @@ public class GunSelectionUIController : MonoBehaviour {
 
 		if(RecommendationUIController.is_stability_WarningAlert){
 			for(int i=gun_to_show_highlight; i<4; i++){
-				int temp = Singleton<WeaponsController>.Instance.get_max_stability(i);
-				if (temp >= desc_model.stability_recommended){
+				int max_stability = Singleton<WeaponsController>.Instance.get_max_stability(i);
+				if (max_stability >= desc_model.stability_recommended){
 					gun_to_show_highlight = i;
 					break;
 				}
@@ -205,8 +205,8 @@ public class GunSelectionUIController : MonoBehaviour {
 
 		if(RecommendationUIController.is_clipsize_WarningAlert){
 			for(int i=gun_to_show_highlight; i<4; i++){
-				int temp = Singleton<WeaponsController>.Instance.get_max_clip_size(i);
-				if (temp >= desc_model.clipsize_recommended){
+				int max_clip_size = Singleton<WeaponsController>.Instance.get_max_clip_size(i);
+				if (max_clip_size >= desc_model.clipsize_recommended){
 					gun_to_show_highlight = i;
 					break;
 				}

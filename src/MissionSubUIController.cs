@@ -107,9 +107,9 @@ public class MissionSubUIController : MonoBehaviour {
 			// FormatException.
 			string name= PlayerPrefs.GetString("CurrentLevelClicked");
 			
-			string[] temp=name.Split('_');
+			string[] nameParts=name.Split('_');
 			
-			int levelNumber= int.Parse(temp[1]);
+			int levelNumber= int.Parse(nameParts[1]);
 
 			print (Singleton<MissionController>.Instance.selectedLevel);
 

@@ -53,9 +53,9 @@ public class RecommendationUIController : MonoBehaviour {
 		// after its first '_'.
 		string name= PlayerPrefs.GetString("CurrentLevelClicked");
 		
-		string[] temp=name.Split('_');
+		string[] nameParts=name.Split('_');
 		
-		int levelNumber= int.Parse(temp[1]);
+		int levelNumber= int.Parse(nameParts[1]);
 
 		print (Singleton<MissionController>.Instance.selectedLevel);
 
