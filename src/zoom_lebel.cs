@@ -10,7 +10,7 @@ public class zoom_lebel : MonoBehaviour {
         int gun_zoom;
         GunsModel gun_model = Singleton<WeaponsController>.Instance.GetGunModel();
         if (gun_model != null) {
-            gun_zoom = Singleton<WeaponsController>.Instance.GetGunModel().GetGunZoom();
+            gun_zoom = gun_model.GetGunZoom();
         } else {
             gun_zoom = 31;
         }
