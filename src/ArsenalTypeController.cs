@@ -17,8 +17,7 @@ public class ArsenalTypeController : MonoBehaviour
 		RunTimePanelsShow = GameObject.Find ("RunTimePanelsShow").gameObject;
 	}
 	
-	private void ConfirmationPanelShow (string lblVal,
-																						 string imgVal)
+	private void ConfirmationPanelShow (string lblVal, string imgVal)
 	{
 		RunTimePanelsShow.GetComponent<ConfirmationController> ().InitializeConfirmationPanel ();
 		RunTimePanelsShow.GetComponent<ConfirmationController> ().SetLabelText (lblVal);
@@ -139,9 +138,7 @@ public class ArsenalTypeController : MonoBehaviour
 	/// <summary>
 	/// Persists the previewed gun name so GetCurrentGunOnScreen can return it later.
 	/// </summary>
-	private void SaveCurrentGunOnScreen (
-			string
-			gunName)
+	private void SaveCurrentGunOnScreen (string gunName)
 	{
 		PlayerPrefs.SetString ("SaveCurrentGunOnScreen", gunName);
 	}
@@ -155,27 +152,23 @@ public class ArsenalTypeController : MonoBehaviour
 	{
 
 		// Prefabs load from Resources/UIPrefab by name, so renaming a prefab breaks its button.
-		GameObject pistol
-		= Instantiate (Resources.Load ("UIPrefab/" + gunName), transform.position, transform.rotation)	as GameObject;
-		pistol.transform.parent = gunInitParent.transform;
+		GameObject gunObj = Instantiate (Resources.Load ("UIPrefab/" + gunName), transform.position, transform.rotation) as GameObject;
+		gunObj.transform.parent = gunInitParent.transform;
 		// Gun3 sits higher and nearer, 0.38 and -1.21 against 0.18 and -1.1, to fit the preview.
 		if (gunName == "Gun3") {
-			pistol.transform.localPosition = new Vector3 (-0.02f, 0.38f, -1.21f);
+			gunObj.transform.localPosition = new Vector3 (-0.02f, 0.38f, -1.21f);
 		} else {
-			pistol.transform.localPosition = new Vector3 (-0.02f, 0.18f, -1.1f);
+			gunObj.transform.localPosition = new Vector3 (-0.02f, 0.18f, -1.1f);
 		}
-		pistol.transform.localScale = Vector3.one;
+		gunObj.transform.localScale = Vector3.one;
 		// Kept so the next rifle click destroys this preview before showing another.
-		SavePreGunObj = pistol;
-		SaveCurrentGunOnScreen (
-				gunName);
+		SavePreGunObj = gunObj;
+		SaveCurrentGunOnScreen (gunName);
 		// Every preview is also stored as the selected gun, whether or not it was bought.
 		WeaponsController.Instance.SaveSelectedGun (gunName);
 	}
 	
-	private void DestroyPreGun (
-			GameObject
-			preGunObj)
+	private void DestroyPreGun (GameObject preGunObj)
 	{
 		Destroy (preGunObj);
 	}

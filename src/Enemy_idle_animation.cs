@@ -67,8 +67,7 @@ public class Enemy_idle_animation : MonoBehaviour {
         // the previous point.
         int rand = Random.Range (0, targets.Length);
 
-        agent.SetDestination (
-                   targets [rand].position);
+        agent.SetDestination (targets [rand].position);
         target_point = targets [rand].position;
 
         last_point = rand;

@@ -97,10 +97,10 @@ public class Store : MonoBehaviour {
 		}
 	}
 	
-	void ShowOrHideBackBtn(bool b1,bool b2)
+	void ShowOrHideBackBtn(bool showBack1,bool showBack2)
 	{
-		back1.SetActive(b1);
-		back2.SetActive(b2);
+		back1.SetActive(showBack1);
+		back2.SetActive(showBack2);
 	}
 	
 	public void Back2BtnClick()
