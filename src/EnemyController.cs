@@ -16,7 +16,7 @@ public class EnemyController : MonoBehaviour
 		StopToMove_And_Shoot
 	}
 	
-	public EnemyController.EnemyType instanceOfEnumEnemy;
+	public EnemyType instanceOfEnumEnemy;
 	[HideInInspector]
 	public Transform center_point;
 	public Transform[] targetHidePositions;
@@ -77,7 +77,7 @@ public class EnemyController : MonoBehaviour
 		
 		if (transform.Find ("center_point") != null) {
 		
-			center_point = transform.Find ("center_point").transform;
+			center_point = transform.Find ("center_point");
 		}
 			
 		
@@ -163,7 +163,7 @@ public class EnemyController : MonoBehaviour
 		// enemy type below.
 		if (targetDist > 0.3f) {
 					iS_Hide_Position = true;
-		}else if (instanceOfEnumEnemy == EnemyController.EnemyType.HideAndShoot) {
+		}else if (instanceOfEnumEnemy == EnemyType.HideAndShoot) {
 				print("Reached Hide & Shoot ");
 				in_action_mode = 1;
 				
@@ -179,7 +179,7 @@ public class EnemyController : MonoBehaviour
 				}
 				
 				PerformShooting ();
-		}else if (instanceOfEnumEnemy == EnemyController.EnemyType.MoveEnemy) {
+		}else if (instanceOfEnumEnemy == EnemyType.MoveEnemy) {
 			print("Reached  ");
 			
 			iS_Hide_Position = false;
@@ -207,7 +207,7 @@ public class EnemyController : MonoBehaviour
 				agent.ResetPath ();
 			}
 			
-		}else if (instanceOfEnumEnemy == EnemyController.EnemyType.NoShoot) {
+		}else if (instanceOfEnumEnemy == EnemyType.NoShoot) {
 			print ("Reached Hide & no Shoot ");
 			in_action_mode = 1;
 			iS_Hide_Position = false;
@@ -233,16 +233,16 @@ public class EnemyController : MonoBehaviour
 		
 		print ("shoot");
 		switch (instanceOfEnumEnemy) {
-		case EnemyController.EnemyType.IdleEnemy:
+		case EnemyType.IdleEnemy:
 			PerformShooting ();
 			break;
-		case EnemyController.EnemyType.StopToMove_And_Shoot:
+		case EnemyType.StopToMove_And_Shoot:
 			DisableScripts ();
 			PerformShooting ();
 			print("StopToMove_And_Shoot");
 			break;
 			
-		case EnemyController.EnemyType.MoveEnemy:
+		case EnemyType.MoveEnemy:
 				
 				StartCoroutine (MoveToHideTarget ());
 				
@@ -251,14 +251,14 @@ public class EnemyController : MonoBehaviour
 			break;
 			
 			
-		case EnemyController.EnemyType.HideAndShoot:
+		case EnemyType.HideAndShoot:
 				StartCoroutine (MoveToHideTarget ());
 			print("hide& shoot");
 
 			break;
 			
 			
-		case EnemyController.EnemyType.NoShoot:
+		case EnemyType.NoShoot:
 			
 			if (targetHidePositions.Length > 0 && targetHidePositions [0] != null) {
 				GameObject[] all_boxes = GameObject.FindGameObjectsWithTag ("Box");
@@ -328,7 +328,7 @@ public class EnemyController : MonoBehaviour
 		
 		agent.SetDestination (running_target);
 		
-		if (instanceOfEnumEnemy == EnemyController.EnemyType.HideAndShoot) {
+		if (instanceOfEnumEnemy == EnemyType.HideAndShoot) {
 			in_action_mode = 3;
 		}
 		else {
