@@ -7,7 +7,7 @@ public class chopper_hitter : MonoBehaviour {
 	public float speed=1f;
 	public Transform target;
 	public Transform chopper_lookAt;
-	private UnityEngine.NavMeshAgent agent;
+	private NavMeshAgent agent;
 	private Animator anim;
 	public float hit_time=5;
 	private bool move_towards_target,wait_for_shoot, waiting_for_shoot, reached;
@@ -16,7 +16,7 @@ public class chopper_hitter : MonoBehaviour {
 	public Transform rocket_pos;
 	// Use this for initialization
 	void Start () {
-		agent = GetComponent<UnityEngine.NavMeshAgent>();
+		agent = GetComponent<NavMeshAgent>();
 		anim = GetComponent<Animator>();
 		anim.SetFloat("Speed", 1f);
 		anim.SetBool("Run",true);
@@ -96,11 +96,11 @@ public class chopper_hitter : MonoBehaviour {
 		   Instantiate(bomb_prefeb, chopper_lookAt.position, Quaternion.identity);
 		   if(heli!=null)
 		   {
-		      heli.gameObject.SetActive(false);
+		      heli.SetActive(false);
 		   }
 		   if(Soldier!=null)
 		   {
-		      Soldier.gameObject.SetActive(false);
+		      Soldier.SetActive(false);
 		   }
 		}	
 		// The game ends 1.4 seconds after the explosion, even when no bomb prefab is set.

@@ -21,7 +21,7 @@ public class ingame_gui : MonoBehaviour {
 	bool should_show_reward;
 	int reward_number=-1;
 	int rewarded_coins, rewarded_jems, rewarded_energy;
-	public UnityEngine.GameObject[] bullet_gui,bullet_bg; 
+	public GameObject[] bullet_gui,bullet_bg; 
 	public GUISkin skin;
 	public GameObject game_over_obj, ingame_obj;
 	//*************************PAUSED

@@ -108,21 +108,21 @@ public class player_shooter_script : MonoBehaviour
 
 			Instantiate(bomb_effect,transform.position,Quaternion.identity);
 			
-			foreach(GameObject e in enemies)
+			foreach(GameObject enemy in enemies)
 			{
-				if(e.name != "RayAlert")
-				if(e!= gameObject)
+				if(enemy.name != "RayAlert")
+				if(enemy!= gameObject)
 				{
-					e.SendMessage("hit",10);
+					enemy.SendMessage("hit",10);
 				}
 			}
 
-			foreach(GameObject s in soldiers)
+			foreach(GameObject soldier in soldiers)
 			{
-				if(s.activeInHierarchy)
-				if(s!= gameObject)
+				if(soldier.activeInHierarchy)
+				if(soldier!= gameObject)
 				{
-					s.SendMessage("hit",10);
+					soldier.SendMessage("hit",10);
 				}
 			}
 
