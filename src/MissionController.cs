@@ -14,7 +14,7 @@ public class MissionController : Singleton<MissionController>
 	/// Level at which clearing opens the next mission. For example, clearing level 5 of mission 1
 	/// opens mission 2.
 	/// </summary>
-	private int[] TotalLevelsPerMission1 = {5 , 1 ,6 } ;
+	private int[] LevelUnlockingNextMission = {5 , 1 ,6 } ;
 	
 	
 	
@@ -96,9 +96,9 @@ public class MissionController : Singleton<MissionController>
 	{
 		
 		Debug.Log(" selectedMission " + selectedMission);
-		print("TotalLevelsPerMission1 length: " + TotalLevelsPerMission1.Length);
+		print("LevelUnlockingNextMission length: " + LevelUnlockingNextMission.Length);
 		print("selectedLevel: " + selectedLevel);
-		Debug.Log(" TotalLevelsPerMission1[selectedMission-1] " + TotalLevelsPerMission1[selectedMission-1] );
+		Debug.Log(" LevelUnlockingNextMission[selectedMission-1] " + LevelUnlockingNextMission[selectedMission-1] );
 		Debug.Log("GetTotalUnlockedMissions " + GetTotalUnlockedMissions());
 		Debug.Log("GetTotalLevelsUnlockedOfSelectedMission " + GetTotalLevelsUnlockedOfSelectedMission());
 
@@ -113,7 +113,7 @@ public class MissionController : Singleton<MissionController>
 			if(selectedLevel < TotalLevelsPerMission[selectedMission-1])
 			{
 				IncrementLevelsUnlockedOfSelectedMission(1);
-				if(selectedLevel == TotalLevelsPerMission1[selectedMission-1])
+				if(selectedLevel == LevelUnlockingNextMission[selectedMission-1])
 				{
 					print("icrement");
 					incrementUnlockedMissions();
